@@ -6,7 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
-using System.Windows;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using static TallyZalroRen.DataAPIModel;
 
 namespace TallyZalroRen
@@ -266,7 +267,7 @@ namespace TallyZalroRen
             }
         }
 
-        public static async void GetCompanySettingForTally()
+        public static async Task GetCompanySettingForTally()
         {
             int tenantId = GetTenantIdByUserName(TallyHelperMethods.gLoggedUserCode) ?? 0;
             if (tenantId <= 0)

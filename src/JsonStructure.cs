@@ -1,4 +1,4 @@
-using DataAPIModel;
+using static TallyZalroRen.DataAPIModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

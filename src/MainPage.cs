@@ -12,9 +12,8 @@ using TallyZalroRen;
 using Newtonsoft.Json;
 using System.Text;
 using Newtonsoft.Json.Linq;
-using Syncfusion.Collections;
 using Syncfusion.Windows.Forms.Tools;
-using static TallyZalroRen.frmSales;
+using static TallyZalroRen.frmSearchSale;
 using Microsoft.Data.Sqlite;
 
 namespace TallyZalroRen

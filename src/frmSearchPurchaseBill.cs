@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using TallyZalroRen;
 using Syncfusion.Windows.Forms;
-using Syncfusion.Data.Extensions;
 
 
 namespace TallyZalroRen

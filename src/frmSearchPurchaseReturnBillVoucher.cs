@@ -1,4 +1,4 @@
-using DataAPIModel;
+using static TallyZalroRen.DataAPIModel;
 using Microsoft.Data.Sqlite;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,8 +1,7 @@
-using DataAPIModel;
+using static TallyZalroRen.DataAPIModel;
 using Microsoft.Data.Sqlite;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SyntaxTallySalebill;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.DataGrid.Events;

@@ -18,7 +18,6 @@ using System.Xml.Linq;
 using static TallyZalroRen.DataAPIModel;
 using Syncfusion.WinForms.DataGrid.Enums;
 using Syncfusion.WinForms.Controls;
-using Syncfusion.WinForms.ListView;
 
 namespace TallyZalroRen
 {
