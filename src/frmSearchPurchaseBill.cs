@@ -489,11 +489,11 @@ namespace TallyZalroRen
 
 
 
-            string originalTaxInvoiceDate = "20250605";
+            string originalTaxInvoiceDate = Old_Tally_Date;
             DateTime parsedDate = DateTime.ParseExact(originalTaxInvoiceDate, "yyyyMMdd", null);
             string TaxInvoiceDate;
-            // In education mode the day is moved to the first of the month. For example, 20250605
-            // becomes 20250601.
+            // In education mode the day is moved to the first of the month. For example, 20261205
+            // becomes 20261201.
             if (IsEducationMode) TaxInvoiceDate = new DateTime(parsedDate.Year, parsedDate.Month, 1).ToString("yyyyMMdd");
             else
                 TaxInvoiceDate = originalTaxInvoiceDate;

@@ -595,9 +595,9 @@ namespace TallyZalroRen
 
 
             // Parse and adjust the date to 1st of the same month
-            string originalReturnDate = "20250605";
-            // The date is moved to the first day of its month. For example, 20250605 becomes
-            // 20250601.
+            string originalReturnDate = ReturnDate;
+            // In education mode the date is moved to the first day of its month. For example,
+            // 20261205 becomes 20261201.
             DateTime parsedDate = DateTime.ParseExact(originalReturnDate, "yyyyMMdd", null);
             if (IsEducationMode)
                 ReturnDate = new DateTime(parsedDate.Year, parsedDate.Month, 1).ToString("yyyyMMdd");
