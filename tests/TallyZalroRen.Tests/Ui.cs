@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TallyZalroRen.Tests
+{
+    /// <summary>
+    /// Runs the program's forms in tests: pumps their messages, answers the message boxes they
+    /// show (recording the texts) and gives each test its own local database.
+    /// </summary>
+    static class Ui
+    {
+        public static readonly List<string> Messages = new List<string>();
+        public static DialogResult Answer = DialogResult.OK;
+
+        public static void UseNewDatabase()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "tzr-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Directory.SetCurrentDirectory(folder);
+            GlobalConnection.gSQLiteDatabaseName = Path.Combine(folder, "TallyDataExchange.db");
+            Messages.Clear();
+            Answer = DialogResult.OK;
+        }
+
+        /// <summary>Pumps messages until the condition holds, closing message boxes as they appear.</summary>
+        public static bool Until(Func<bool> condition, int milliseconds = 15000)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => CloseMessageBoxes();
+                timer.Start();
+                DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+                while (!condition())
+                {
+                    if (DateTime.Now > end) return false;
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                return true;
+            }
+        }
+
+        /// <summary>Pumps messages for a while, for work that has no visible end.</summary>
+        public static void Wait(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            Until(() => DateTime.Now > end, milliseconds + 1000);
+        }
+
+        static void CloseMessageBoxes()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form.GetType().Name != "MessageBoxForm") continue;
+                Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form));
+                form.DialogResult = Answer;
+                form.Close();
+            }
+        }
+
+        public static bool Said(string text) => Messages.Any(m => m != null && m.Contains(text));
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static void Click(object form, string button) => Field<Control>(form, button).GetType()
+            .GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Control>(form, button), new object[] { EventArgs.Empty });
+    }
+}
