@@ -62,7 +62,7 @@ namespace TallyZalroRen
             var request = new
             {
                 DateFrom = data.DateFrom.ToShortDateString(),
-                DateTo = data.DateTill.ToShortDateString(),
+                DateTill = data.DateTill.ToShortDateString(),
                 data.TenantID
             };
             using (HttpClient client = new HttpClient())
