@@ -17,6 +17,14 @@ namespace TallyZalroRen.Tests
     {
         public static readonly List<string> Messages = new List<string>();
         public static DialogResult Answer = DialogResult.OK;
+        static readonly List<(Type Type, Action<Form> Act)> handlers = new List<(Type, Action<Form>)>();
+        [ThreadStatic] static Timer timer;
+
+        /// <summary>Runs the action once on the next visible form of that type, such as a modal dialog.</summary>
+        public static void When<T>(Action<T> act) where T : Form
+        {
+            handlers.Add((typeof(T), form => act((T)form)));
+        }
 
         public static void UseNewDatabase()
         {
@@ -25,25 +33,27 @@ namespace TallyZalroRen.Tests
             Directory.SetCurrentDirectory(folder);
             GlobalConnection.gSQLiteDatabaseName = Path.Combine(folder, "TallyDataExchange.db");
             Messages.Clear();
+            handlers.Clear();
+            GlobalConnection.gLoggedTenantID = 0;
             Answer = DialogResult.OK;
+            if (timer != null) return;
+            timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => Tick();
+            timer.Start();
         }
 
         /// <summary>Pumps messages until the condition holds, closing message boxes as they appear.</summary>
         public static bool Until(Func<bool> condition, int milliseconds = 15000)
         {
-            using (Timer timer = new Timer { Interval = 50 })
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition())
             {
-                timer.Tick += (s, e) => CloseMessageBoxes();
-                timer.Start();
-                DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-                while (!condition())
-                {
-                    if (DateTime.Now > end) return false;
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(10);
-                }
-                return true;
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                Tick();
+                System.Threading.Thread.Sleep(10);
             }
+            return true;
         }
 
         /// <summary>Pumps messages for a while, for work that has no visible end.</summary>
@@ -53,10 +63,16 @@ namespace TallyZalroRen.Tests
             Until(() => DateTime.Now > end, milliseconds + 1000);
         }
 
-        static void CloseMessageBoxes()
+        static void Tick()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
+                var handler = handlers.FirstOrDefault(h => h.Type == form.GetType() && form.Visible);
+                if (handler.Act != null)
+                {
+                    handlers.Remove(handler);
+                    handler.Act(form);
+                }
                 if (form.GetType().Name != "MessageBoxForm") continue;
                 Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form));
                 form.DialogResult = Answer;
