@@ -739,7 +739,9 @@ namespace TallyZalroRen
         {
 
             // Closing the main window ends the whole application, including any other open forms.
-            Application.Exit();
+            // When Exit itself closes the window, it is not called again.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         private async void btnSaleSetting_Click(object sender, EventArgs e)

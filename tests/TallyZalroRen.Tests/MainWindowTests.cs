@@ -1,4 +1,4 @@
-using System.Collections;
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -42,20 +42,26 @@ namespace TallyZalroRen.Tests
                 Ui.Field<TextBox>(registration, "txtUserName").Text = "admin";
                 Ui.Field<TextBox>(registration, "txtPassword").Text = "wrong";
                 Ui.Click(registration, "btnRegister");
-                Assert.True(Ui.Until(() => Ui.Messages.Count > 0));
-                Assert.True(registration.Visible);
+            });
+            Ui.When<frmRegistration>(registration =>
+            {
+                if (Ui.Messages.Count == 0 || !Ui.Field<Button>(registration, "btnRegister").Enabled) return false;
                 Ui.Field<TextBox>(registration, "txtPassword").Text = "admin123";
                 Ui.Click(registration, "btnRegister");
+                return true;
             });
             Ui.When<frmLogin>(login =>
             {
                 loginShown = true;
-                Ui.Click(login, "btnCancel");
+                Ui.Field<TextBox>(login, "txtUserName").Text = "admin";
+                Ui.Field<TextBox>(login, "txtPassword").Text = "admin123";
+                Ui.Click(login, "btnLogin");
             });
             MainPage main = new MainPage();
             main.Show();
 
-            Assert.True(Ui.Until(() => loginShown));
+            Assert.True(Ui.Until(() => loginShown && Ui.Field<Control>(main, "btnSetting").Visible));
+            main.Hide();
             Assert.Contains("Invalid", Ui.Messages[0]);
             Assert.True(File.Exists(UserFlag));
             Assert.Equal(1, GlobalConnection.GetTenantIdByUserName("admin"));
@@ -72,6 +78,23 @@ namespace TallyZalroRen.Tests
             Assert.True(Ui.Field<PictureBox>(main, "picTallyStatusGreen").Visible);
             Assert.False(Ui.Field<PictureBox>(main, "picTallyStatusRed").Visible);
             main.Hide();
+        }
+
+        [Fact]
+        public void ExitClosesTheProgram()
+        {
+            // Exit ends the message loops for good, so it runs in an application domain of its own.
+            AppDomain domain = AppDomain.CreateDomain("exit", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(LogInAndExit);
+
+            Assert.Equal(true, domain.GetData("closed"));
+        }
+
+        static void LogInAndExit()
+        {
+            MainPage main = LogIn(1, "admin", "admin123");
+            Ui.Click(main, "btnExit");
+            AppDomain.CurrentDomain.SetData("closed", Ui.Until(() => main.IsDisposed) && Application.OpenForms.Count == 0);
         }
 
         [Fact]

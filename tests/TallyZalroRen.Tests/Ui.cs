@@ -17,11 +17,14 @@ namespace TallyZalroRen.Tests
     {
         public static readonly List<string> Messages = new List<string>();
         public static DialogResult Answer = DialogResult.OK;
-        static readonly List<(Type Type, Action<Form> Act)> handlers = new List<(Type, Action<Form>)>();
+        static readonly List<(Type Type, Func<Form, bool> Act)> handlers = new List<(Type, Func<Form, bool>)>();
         [ThreadStatic] static Timer timer;
 
         /// <summary>Runs the action once on the next visible form of that type, such as a modal dialog.</summary>
-        public static void When<T>(Action<T> act) where T : Form
+        public static void When<T>(Action<T> act) where T : Form => When<T>(form => { act(form); return true; });
+
+        /// <summary>Tries the action on each tick while a form of that type is visible, until it returns true.</summary>
+        public static void When<T>(Func<T, bool> act) where T : Form
         {
             handlers.Add((typeof(T), form => act((T)form)));
         }
@@ -70,8 +73,10 @@ namespace TallyZalroRen.Tests
                 var handler = handlers.FirstOrDefault(h => h.Type == form.GetType() && form.Visible);
                 if (handler.Act != null)
                 {
-                    handlers.Remove(handler);
-                    handler.Act(form);
+                    // Run after this tick, so that dialogs the action opens are answered too.
+                    int index = handlers.IndexOf(handler);
+                    handlers.RemoveAt(index);
+                    form.BeginInvoke((Action)(() => { if (!handler.Act(form)) handlers.Insert(Math.Min(index, handlers.Count), handler); }));
                 }
                 if (form.GetType().Name != "MessageBoxForm") continue;
                 Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form));
