@@ -8,12 +8,12 @@ if [ ! -f "$app/TallyZalroRen.exe" ] || [ ! -f "$root/stubs/DataApi/bin/Debug/ne
   dotnet build "$root/TallyZalroRen.sln" -nologo -v q
 fi
 . "$root/stubs/stand-ins.sh"
-trap stop_stand_ins EXIT
+trap "stop_stand_ins \"$root\"" EXIT
 start_stand_ins "$root" "$root/stand-ins.log"
 cd "$app"
 export MONO_IOMAP=all
 if [ -n "${DISPLAY:-}" ]; then
   mono TallyZalroRen.exe
 else
-  xvfb-run -a -s "-screen 0 1400x900x24" mono TallyZalroRen.exe
+  xvfb-run -a -s "-screen 0 1920x1080x24" mono TallyZalroRen.exe
 fi
