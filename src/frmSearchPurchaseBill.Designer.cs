@@ -97,7 +97,7 @@ namespace TallyZalroRen
             this.btnCreateVoucher.BackColor = System.Drawing.Color.DarkViolet;
             this.btnCreateVoucher.Dock = System.Windows.Forms.DockStyle.Left;
             this.btnCreateVoucher.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnCreateVoucher.ForeColor = System.Drawing.Color.Transparent;
+            this.btnCreateVoucher.ForeColor = System.Drawing.Color.White;
             this.btnCreateVoucher.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnCreateVoucher.Location = new System.Drawing.Point(996, 0);
             this.btnCreateVoucher.Name = "btnCreateVoucher";
@@ -113,7 +113,7 @@ namespace TallyZalroRen
             this.btnUpdateVendorLedgerShow.BackColor = System.Drawing.Color.ForestGreen;
             this.btnUpdateVendorLedgerShow.Dock = System.Windows.Forms.DockStyle.Left;
             this.btnUpdateVendorLedgerShow.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnUpdateVendorLedgerShow.ForeColor = System.Drawing.Color.Transparent;
+            this.btnUpdateVendorLedgerShow.ForeColor = System.Drawing.Color.White;
             this.btnUpdateVendorLedgerShow.Location = new System.Drawing.Point(826, 0);
             this.btnUpdateVendorLedgerShow.Name = "btnUpdateVendorLedgerShow";
             this.btnUpdateVendorLedgerShow.Size = new System.Drawing.Size(170, 70);
@@ -127,7 +127,7 @@ namespace TallyZalroRen
             this.btnUpdatePurchaseLedgerShow.BackColor = System.Drawing.Color.LightSeaGreen;
             this.btnUpdatePurchaseLedgerShow.Dock = System.Windows.Forms.DockStyle.Left;
             this.btnUpdatePurchaseLedgerShow.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnUpdatePurchaseLedgerShow.ForeColor = System.Drawing.Color.Transparent;
+            this.btnUpdatePurchaseLedgerShow.ForeColor = System.Drawing.Color.White;
             this.btnUpdatePurchaseLedgerShow.Location = new System.Drawing.Point(631, 0);
             this.btnUpdatePurchaseLedgerShow.Name = "btnUpdatePurchaseLedgerShow";
             this.btnUpdatePurchaseLedgerShow.Size = new System.Drawing.Size(195, 70);
@@ -165,7 +165,7 @@ namespace TallyZalroRen
             this.btnSearch.BackColor = System.Drawing.Color.Gray;
             this.btnSearch.Dock = System.Windows.Forms.DockStyle.Right;
             this.btnSearch.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnSearch.ForeColor = System.Drawing.Color.Transparent;
+            this.btnSearch.ForeColor = System.Drawing.Color.White;
             this.btnSearch.Location = new System.Drawing.Point(492, 0);
             this.btnSearch.Name = "btnSearch";
             this.btnSearch.Size = new System.Drawing.Size(139, 70);

@@ -759,7 +759,7 @@ namespace TallyZalroRen
             btnSaleCreateVoucher.BackColor = System.Drawing.Color.DarkViolet;
             btnSaleCreateVoucher.Dock = System.Windows.Forms.DockStyle.Left;
             btnSaleCreateVoucher.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            btnSaleCreateVoucher.ForeColor = System.Drawing.Color.Transparent;
+            btnSaleCreateVoucher.ForeColor = System.Drawing.Color.White;
             btnSaleCreateVoucher.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnSaleCreateVoucher.Location = new System.Drawing.Point(826, 0);
             btnSaleCreateVoucher.Name = "btnSaleCreateVoucher";
@@ -774,7 +774,7 @@ namespace TallyZalroRen
             btnUpdateCustomerLedgerShow.BackColor = System.Drawing.Color.LightSeaGreen;
             btnUpdateCustomerLedgerShow.Dock = System.Windows.Forms.DockStyle.Left;
             btnUpdateCustomerLedgerShow.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            btnUpdateCustomerLedgerShow.ForeColor = System.Drawing.Color.Transparent;
+            btnUpdateCustomerLedgerShow.ForeColor = System.Drawing.Color.White;
             btnUpdateCustomerLedgerShow.Location = new System.Drawing.Point(631, 0);
             btnUpdateCustomerLedgerShow.Name = "btnUpdateCustomerLedgerShow";
             btnUpdateCustomerLedgerShow.Size = new System.Drawing.Size(195, 70);
@@ -812,7 +812,7 @@ namespace TallyZalroRen
             btnSearch.BackColor = System.Drawing.Color.Gray;
             btnSearch.Dock = System.Windows.Forms.DockStyle.Right;
             btnSearch.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            btnSearch.ForeColor = System.Drawing.Color.Transparent;
+            btnSearch.ForeColor = System.Drawing.Color.White;
             btnSearch.Location = new System.Drawing.Point(492, 0);
             btnSearch.Name = "btnSearch";
             btnSearch.Size = new System.Drawing.Size(139, 70);

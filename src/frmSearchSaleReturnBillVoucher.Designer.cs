@@ -112,7 +112,7 @@ namespace TallyZalroRen
             btnSaleCreateVoucher.BackColor = Color.DarkViolet;
             btnSaleCreateVoucher.Dock = DockStyle.Left;
             btnSaleCreateVoucher.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point);
-            btnSaleCreateVoucher.ForeColor = Color.Transparent;
+            btnSaleCreateVoucher.ForeColor = Color.White;
             btnSaleCreateVoucher.ImageAlign = ContentAlignment.MiddleLeft;
             btnSaleCreateVoucher.Location = new Point(826, 0);
             btnSaleCreateVoucher.Name = "btnSaleCreateVoucher";
@@ -127,7 +127,7 @@ namespace TallyZalroRen
             btnUpdateCustomerLedgerShow.BackColor = Color.LightSeaGreen;
             btnUpdateCustomerLedgerShow.Dock = DockStyle.Left;
             btnUpdateCustomerLedgerShow.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point);
-            btnUpdateCustomerLedgerShow.ForeColor = Color.Transparent;
+            btnUpdateCustomerLedgerShow.ForeColor = Color.White;
             btnUpdateCustomerLedgerShow.Location = new Point(631, 0);
             btnUpdateCustomerLedgerShow.Name = "btnUpdateCustomerLedgerShow";
             btnUpdateCustomerLedgerShow.Size = new Size(195, 70);
@@ -165,7 +165,7 @@ namespace TallyZalroRen
             btnSearch.BackColor = Color.Gray;
             btnSearch.Dock = DockStyle.Right;
             btnSearch.Font = new Font("Microsoft Sans Serif", 14F, FontStyle.Bold, GraphicsUnit.Point);
-            btnSearch.ForeColor = Color.Transparent;
+            btnSearch.ForeColor = Color.White;
             btnSearch.Location = new Point(492, 0);
             btnSearch.Name = "btnSearch";
             btnSearch.Size = new Size(139, 70);
