@@ -39,7 +39,7 @@ namespace TallyZalroRen.Tests
             Assert.Contains(shown, l => l.LedgerName == "Sharma Suppliers" && l.ParentName == "Sundry Creditors" && l.ClosingBalanceValue == "-25000.00");
             Assert.Equal(50, Ui.Field<Syncfusion.WinForms.DataPager.SfDataPager>(main, "sfTallyDataPager").PageSize);
             Assert.Equal(shown.Select(l => l.LedgerName).OrderBy(n => n), ServiceLedgers(2).Select(l => l.LedgerName).OrderBy(n => n));
-            main.Hide();
+            main.Dispose();
         }
 
         [Fact]
@@ -53,7 +53,7 @@ namespace TallyZalroRen.Tests
             var shown = ((IEnumerable)grid.DataSource).Cast<LedgerData>().Select(l => l.LedgerName + "|" + l.ParentName).ToList();
             Assert.Equal(ServiceLedgers(1).Select(l => l.LedgerName + "|" + l.ParentName), shown);
             Assert.Equal(0, grid.Columns[0].Width);
-            main.Hide();
+            main.Dispose();
         }
 
         [Fact]
@@ -83,7 +83,7 @@ namespace TallyZalroRen.Tests
                 tally.BeginOutputReadLine();
                 File.AppendAllText(Path.Combine(root, "stubs/stand-ins.pids"), tally.Id + "\n");
                 Ui.Wait(500);
-                main.Hide();
+                main.Dispose();
             }
         }
 
@@ -119,7 +119,7 @@ namespace TallyZalroRen.Tests
                     Assert.False(reader.GetBoolean(1));
                 }
             }
-            main.Hide();
+            main.Dispose();
         }
     }
 }

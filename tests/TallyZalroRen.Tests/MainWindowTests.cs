@@ -61,7 +61,7 @@ namespace TallyZalroRen.Tests
             main.Show();
 
             Assert.True(Ui.Until(() => loginShown && Ui.Field<Control>(main, "btnSetting").Visible));
-            main.Hide();
+            main.Dispose();
             Assert.Contains("Invalid", Ui.Messages[0]);
             Assert.True(File.Exists(UserFlag));
             Assert.Equal(1, GlobalConnection.GetTenantIdByUserName("admin"));
@@ -77,7 +77,7 @@ namespace TallyZalroRen.Tests
             Assert.Equal("USER: [admin : admin]", Ui.Field<Label>(main, "lblFooter").Text);
             Assert.True(Ui.Field<PictureBox>(main, "picTallyStatusGreen").Visible);
             Assert.False(Ui.Field<PictureBox>(main, "picTallyStatusRed").Visible);
-            main.Hide();
+            main.Dispose();
         }
 
         [Fact]

@@ -17,6 +17,7 @@ namespace TallyZalroRen.Tests
     {
         public static readonly List<string> Messages = new List<string>();
         public static DialogResult Answer = DialogResult.OK;
+        static Exception failure;
         static readonly List<(Type Type, Func<Form, bool> Act)> handlers = new List<(Type, Func<Form, bool>)>();
         [ThreadStatic] static Timer timer;
 
@@ -26,17 +27,47 @@ namespace TallyZalroRen.Tests
         /// <summary>Tries the action on each tick while a form of that type is visible, until it returns true.</summary>
         public static void When<T>(Func<T, bool> act) where T : Form
         {
-            handlers.Add((typeof(T), form => act((T)form)));
+            handlers.Add((typeof(T), form =>
+            {
+                try { return act((T)form); }
+                catch (Exception ex)
+                {
+                    // Kept for Rethrow; closing the dialog lets the test go on to it.
+                    failure = failure ?? ex;
+                    form.Close();
+                    return true;
+                }
+            }));
         }
+
+        /// <summary>Throws what failed inside a dialog's action.</summary>
+        public static void Rethrow()
+        {
+            Exception ex = failure;
+            failure = null;
+            if (ex != null) throw new Exception("In a dialog: " + ex.Message, ex);
+        }
+
+        public static void Select(Syncfusion.WinForms.DataGrid.SfDataGrid grid, Func<object, bool> which)
+        {
+            foreach (DataGridViewRow row in grid.Rows) row.Selected = which(row.Tag);
+        }
+
+        public static IEnumerable<T> Rows<T>(Syncfusion.WinForms.DataGrid.SfDataGrid grid) =>
+            grid.Rows.Cast<DataGridViewRow>().Select(row => row.Tag).OfType<T>();
 
         public static void UseNewDatabase()
         {
+            // Forms that the program leaves undisposed are finalized now, while the display is open.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             string folder = Path.Combine(Path.GetTempPath(), "tzr-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Directory.SetCurrentDirectory(folder);
             GlobalConnection.gSQLiteDatabaseName = Path.Combine(folder, "TallyDataExchange.db");
             Messages.Clear();
             handlers.Clear();
+            failure = null;
             GlobalConnection.gLoggedTenantID = 0;
             Answer = DialogResult.OK;
             if (timer != null) return;
@@ -51,7 +82,7 @@ namespace TallyZalroRen.Tests
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (!condition())
             {
-                if (DateTime.Now > end) return false;
+                if (DateTime.Now > end || failure != null) return false;
                 Application.DoEvents();
                 Tick();
                 System.Threading.Thread.Sleep(10);
