@@ -65,6 +65,8 @@ namespace TallyZalroRen.Tests
                 tally.Kill();
                 tally.WaitForExit();
             }
+            // The script that started Tally reaps it a moment later; until then it is still listed.
+            Assert.True(Ui.Until(() => Process.GetProcessesByName("Tally").Length == 0));
             try
             {
                 Ui.Click(main, "btnUpdateTallyLedgers");
