@@ -7,10 +7,10 @@ namespace TallyZalroRen
         private Panel panelcenter;
         private ComboBox cmbVendorLedger;
         private Panel panelBottom;
-        private Label label2;
+        protected Label label2;
         private Button btnUpdateVendor;
         private Syncfusion.WinForms.Controls.SfButton btnCancel;
-        private Label label1;
+        protected Label label1;
         /// <summary>
         /// Required designer variable.
         /// </summary>

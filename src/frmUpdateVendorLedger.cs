@@ -38,7 +38,7 @@ namespace TallyZalroRen
 
             await UpdateVendorBillTallyLedger(TallyLedgerID);
         }
-        private async Task UpdateVendorBillTallyLedger(int TallyLedgerID)
+        protected virtual async Task UpdateVendorBillTallyLedger(int TallyLedgerID)
         {
             if (VendorList == null || VendorList.Count == 0)
             {

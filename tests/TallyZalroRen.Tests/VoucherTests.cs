@@ -120,7 +120,7 @@ namespace TallyZalroRen.Tests
                 }
 
                 Ui.Select(grid, bill);
-                Ui.When<frmUpdateCustomer>(update => Choose(update, "cmbCustomerLedger", "Rao Stores", "btnUpdateCustomer"));
+                Ui.When<frmUpdateCustomer>(update => Choose(update, "cmbVendorLedger", "Rao Stores", "btnUpdateVendor"));
                 Ui.Click(form, "btnUpdateCustomerLedgerShow");
                 Assert.True(Ui.Until(() => Ui.Rows<SaleBillsForTallyData>(grid).Any(b => bill(b) && b.CustomerLedgerName == "Rao Stores")));
 
@@ -193,7 +193,7 @@ namespace TallyZalroRen.Tests
                 Func<object, bool> bill = row => ((SaleBillsReturnForTallyData)row).SaleBillReturnID == 7002;
 
                 Ui.Select(grid, bill);
-                Ui.When<frmUpdateCustomer>(update => Choose(update, "cmbCustomerLedger", "Rao Stores", "btnUpdateCustomer"));
+                Ui.When<frmUpdateCustomer>(update => Choose(update, "cmbVendorLedger", "Rao Stores", "btnUpdateVendor"));
                 Ui.Click(form, "btnUpdateCustomerLedgerShow");
                 Assert.True(Ui.Until(() => Ui.Rows<SaleBillsReturnForTallyData>(grid).Any(b => bill(b) && b.CustomerLedgerName == "Rao Stores")));
 
