@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -197,15 +198,13 @@ namespace TallyZalroRen
                 using (var connection = GetConnection())
                 using (var command = GetCommand(connection))
                 {
-                    command.CommandText = @"SELECT COUNT(*) FROM Registration
+                    command.CommandText = @"SELECT TallyUtilityPassword FROM Registration
                                                 WHERE TenantID = @tenantId
-                                                AND TallyUtilityUserName = @userName
-                                                AND TallyUtilityPassword = @password";
+                                                AND TallyUtilityUserName = @userName";
                     command.Parameters.AddWithValue("@tenantId", tenantId);
                     command.Parameters.AddWithValue("@userName", userName);
-                    command.Parameters.AddWithValue("@password", password);
-                    long count = (long)command.ExecuteScalar();
-                    return count > 0;
+                    string stored = command.ExecuteScalar()?.ToString();
+                    return stored != null && stored.Contains(":") && HashPassword(password, Convert.FromBase64String(stored.Split(':')[0])) == stored;
                 }
             }
             catch (Exception ex)
@@ -243,6 +242,19 @@ namespace TallyZalroRen
             return null;
         }
 
+        /// <summary>
+        /// The password as it is stored: a salted PBKDF2 (SHA-256) hash written as "salt:hash" in
+        /// Base64. A new salt is drawn unless the stored value's salt is given to check against.
+        /// </summary>
+        static string HashPassword(string password, byte[] salt = null)
+        {
+            using (var pbkdf2 = salt == null ? new Rfc2898DeriveBytes(password, 16, 100000, HashAlgorithmName.SHA256)
+                                             : new Rfc2898DeriveBytes(password, salt, 100000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(pbkdf2.Salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+            }
+        }
+
         public static bool SaveRegistrationToLocalDb(int tenantId, string userName, string password)
         {
             try
@@ -255,7 +267,7 @@ namespace TallyZalroRen
                                                 VALUES (@tenantId, @userName, @password);";
                     command.Parameters.AddWithValue("@tenantId", tenantId);
                     command.Parameters.AddWithValue("@userName", userName);
-                    command.Parameters.AddWithValue("@password", password);
+                    command.Parameters.AddWithValue("@password", HashPassword(password));
                     command.ExecuteNonQuery();
                 }
                 return true;

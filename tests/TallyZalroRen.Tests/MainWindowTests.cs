@@ -63,6 +63,8 @@ namespace TallyZalroRen.Tests
             Assert.Contains("Invalid", Ui.Messages[0]);
             Assert.True(File.Exists(UserFlag));
             Assert.Equal(1, GlobalConnection.GetTenantIdByUserName("admin"));
+            // The login above was checked against a salted hash; the password itself is not stored.
+            Assert.False(GlobalConnection.ExecuteSQliteSelectQuery("SELECT * FROM Registration WHERE TallyUtilityPassword LIKE '%admin123%'"));
         }
 
         [Fact]
