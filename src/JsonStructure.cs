@@ -2,35 +2,44 @@ using static TallyZalroRen.DataAPIModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web;
 using System.Windows.Forms.VisualStyles;
 
 namespace TallyZalroRen
 {
     /// <summary>
-    /// Builds import request bodies for vouchers as JSON strings by text interpolation; values are
-    /// inserted without escaping, so a name containing a quote or backslash breaks the document.
+    /// Builds import request bodies for vouchers as JSON strings by text interpolation; each name
+    /// inserted between quotes goes through Text, so quotes in it cannot break the document.
+    /// A debit is deemed positive with a negative amount, a credit not deemed positive with a
+    /// positive amount.
     /// </summary>
     class JsonStructure
     {
         /// <summary>
-        /// Purchase voucher: the vendor line carries the negated party amount, while the purchase
-        /// ledger, tax and round-off lines carry positive amounts.
+        /// A value escaped for a JSON string. An apostrophe becomes \u0027, so the builders that
+        /// turn their single quotes into double quotes leave it as it is.
+        /// </summary>
+        static string Text(string value) => HttpUtility.JavaScriptStringEncode(value);
+
+        /// <summary>
+        /// Purchase voucher: the vendor is credited with the party amount, while the purchase
+        /// ledger, tax and item lines are debited with negated amounts.
         /// </summary>
         public static string PurchaseVoucherWithInventoryXml(
          double IGSTAmount, double SGSTAmount, double CGSTAmount, double RndOff, string PARTYLEDGERNAME,
          string VendorLedgerName, string MRN, string SVCURRENTCOMPANY, string TaxInvoiceDate, double PurchaseAmount,
          double PartyLedgerAmount, List<PurchaseBillDetailData> itemList)
         {
-            // The party amount is negated here, so callers pass it as a positive total.
-            PartyLedgerAmount = -PartyLedgerAmount;
+            // The purchase amount is negated here, so callers pass it as a positive total.
+            PurchaseAmount = -PurchaseAmount;
             string taxXml = string.Empty;
             string rndOffXml = string.Empty;
             // === Round Off Section ===
 
             if (RndOff != 0)
             {
-                // The deemed-positive flag follows the sign of the round-off, and the amount is
-                // written with its sign unchanged.
+                // A positive round-off adds to the debits and a negative one is a credit, so the
+                // amount is written negated, as the purchase line's is.
                 string rndOffDeemedPositive = "Yes";
                 if (RndOff < 0)
                 {
@@ -40,7 +49,7 @@ namespace TallyZalroRen
                              {{
                                 'LEDGERNAME': 'Round Off',
                                 'ISDEEMEDPOSITIVE': '{rndOffDeemedPositive}',
-                                'AMOUNT': {RndOff}
+                                'AMOUNT': {-RndOff}
                              }}";
 
             }
@@ -54,8 +63,8 @@ namespace TallyZalroRen
                 taxXml = $@"
                          {{
                             'LEDGERNAME': 'Input IGST',
-                            'ISDEEMEDPOSITIVE': 'No',
-                            'AMOUNT': {IGSTAmount}
+                            'ISDEEMEDPOSITIVE': 'Yes',
+                            'AMOUNT': {-IGSTAmount}
                           }}";
             }
             else
@@ -63,13 +72,13 @@ namespace TallyZalroRen
                 taxXml = $@"
                            {{
                                 'LEDGERNAME': 'Input SGST',
-                                'ISDEEMEDPOSITIVE': 'No',
-                                'AMOUNT': {SGSTAmount}
+                                'ISDEEMEDPOSITIVE': 'Yes',
+                                'AMOUNT': {-SGSTAmount}
                            }},
                             {{
                                 'LEDGERNAME': 'Input CGST',
-                                'ISDEEMEDPOSITIVE': 'No',
-                                'AMOUNT': {CGSTAmount}
+                                'ISDEEMEDPOSITIVE': 'Yes',
+                                'AMOUNT': {-CGSTAmount}
                             }}";
             }
             // Round-off goes after the tax lines; its leading comma joins it to the last tax
@@ -85,10 +94,10 @@ namespace TallyZalroRen
                 {
                     inventoryXml += $@",
                            {{
-                            'STOCKITEMNAME': '{item.ProductName}',
-                            'ISDEEMEDPOSITIVE': 'No',
+                            'STOCKITEMNAME': '{Text(item.ProductName)}',
+                            'ISDEEMEDPOSITIVE': 'Yes',
                             'RATE': '{item.Rate} per nos',
-                            'AMOUNT': {item.TotalAmount},
+                            'AMOUNT': {-item.TotalAmount},
                             'ACTUALQTY': '{item.Quantity} nos',
                             'BILLEDQTY': '{item.Quantity} nos'
                            }}";
@@ -110,7 +119,7 @@ namespace TallyZalroRen
                             'REQUESTDESC': {{
                             'REPORTNAME': 'Vouchers',
                             'STATICVARIABLES': {{
-                            'SVCURRENTCOMPANY': '{SVCURRENTCOMPANY}'
+                            'SVCURRENTCOMPANY': '{Text(SVCURRENTCOMPANY)}'
                              }}
                              }},
                             'REQUESTDATA': {{
@@ -121,19 +130,19 @@ namespace TallyZalroRen
                             '@ACTION': 'Create',
                             '@OBJVIEW': 'Accounting Voucher View',
                             'DATE': '{TaxInvoiceDate}',
-                            'PARTYLEDGERNAME': '{VendorLedgerName}',
+                            'PARTYLEDGERNAME': '{Text(VendorLedgerName)}',
                             'VOUCHERTYPENAME': 'Purchase',
-                            'REFERENCE': '{MRN}',
+                            'REFERENCE': '{Text(MRN)}',
                             'NARRATION': 'Purchase of raw materials',
                             'LEDGERENTRIES.LIST': [
                            {{
-                            'LEDGERNAME': '{VendorLedgerName}',
-                            'ISDEEMEDPOSITIVE': 'Yes',
+                            'LEDGERNAME': '{Text(VendorLedgerName)}',
+                            'ISDEEMEDPOSITIVE': 'No',
                             'AMOUNT': {PartyLedgerAmount}
                            }},
                             {{
-                             'LEDGERNAME': '{PARTYLEDGERNAME}',
-                             'ISDEEMEDPOSITIVE': 'No',
+                             'LEDGERNAME': '{Text(PARTYLEDGERNAME)}',
+                             'ISDEEMEDPOSITIVE': 'Yes',
                              'AMOUNT': {PurchaseAmount}
                              }},
                                 {taxXml}
@@ -147,16 +156,14 @@ namespace TallyZalroRen
             }}
         }}
     }}";
-            // Single quotes are turned into double quotes through a '#' step, so any '#' in the
-            // input also becomes a double quote.
-            xml = xml.Replace("'", "#").Replace('#', '\"');
+            // The template's single quotes are turned into double quotes.
+            xml = xml.Replace("'", "\"");
             return xml;
         }
 
         /// <summary>
-        /// Debit note for a purchase return: the flags are the reverse of the purchase voucher,
-        /// with the vendor line not deemed positive and the purchase, tax and round-off lines
-        /// deemed positive.
+        /// Debit note for a purchase return: the reverse of the purchase voucher, with the vendor
+        /// line debited and the purchase, tax and item lines credited.
         /// </summary>
         public static string PurchaseReturnVoucherWithInventoryXml(
          double IGSTAmount, double SGSTAmount, double CGSTAmount, double RndOff, string PARTYLEDGERNAME,
@@ -172,7 +179,7 @@ namespace TallyZalroRen
                 taxXml += $@",
                                  {{
                             'LEDGERNAME': 'Input IGST',
-                            'ISDEEMEDPOSITIVE': 'Yes',
+                            'ISDEEMEDPOSITIVE': 'No',
                             'AMOUNT': {IGSTAmount}
                                 }}";
             }
@@ -185,7 +192,7 @@ namespace TallyZalroRen
                     taxXml += $@",
                                  {{
                                     'LEDGERNAME': 'Input CGST',
-                                    'ISDEEMEDPOSITIVE': 'Yes',
+                                    'ISDEEMEDPOSITIVE': 'No',
                                     'AMOUNT': {CGSTAmount}
                                     }}";
                 }
@@ -194,7 +201,7 @@ namespace TallyZalroRen
                     taxXml += $@",
                               {{
                                 'LEDGERNAME': 'Input SGST',
-                                'ISDEEMEDPOSITIVE': 'Yes',
+                                'ISDEEMEDPOSITIVE': 'No',
                                 'AMOUNT': {SGSTAmount}
                             }}";
                 }
@@ -204,14 +211,14 @@ namespace TallyZalroRen
 
             if (RndOff != 0)
             {
-                // Round-off is written as its absolute value, with the sign carried only by the
-                // flag; for example -0.40 becomes "No" with 0.40.
-                string rndOffDeemedPositive = RndOff > 0 ? "Yes" : "No";
+                // A positive round-off adds to the credits and a negative one is a debit; the
+                // amount keeps its sign, for example -0.40 is deemed positive with -0.40.
+                string rndOffDeemedPositive = RndOff > 0 ? "No" : "Yes";
                 taxXml += $@",
                              {{
                                 'LEDGERNAME': 'Round Off',
                                 'ISDEEMEDPOSITIVE': '{rndOffDeemedPositive}',
-                                'AMOUNT': {Math.Abs(RndOff)}
+                                'AMOUNT': {RndOff}
                             }}";
             }
 
@@ -227,8 +234,8 @@ namespace TallyZalroRen
                 {
                     inventoryXml += $@",
                             {{
-                                'STOCKITEMNAME': '{item.ProductName}',
-                                'ISDEEMEDPOSITIVE': 'Yes',
+                                'STOCKITEMNAME': '{Text(item.ProductName)}',
+                                'ISDEEMEDPOSITIVE': 'No',
                                 'RATE': '{item.Rate} per nos',
                                 'AMOUNT': {item.TotalAmount},
                                 'ACTUALQTY': '{item.Quantity} nos',
@@ -251,7 +258,7 @@ namespace TallyZalroRen
                                  'REQUESTDESC': {{
                                  'REPORTNAME': 'Vouchers',
                                  'STATICVARIABLES': {{
-                                 'SVCURRENTCOMPANY': '{SVCURRENTCOMPANY}'
+                                 'SVCURRENTCOMPANY': '{Text(SVCURRENTCOMPANY)}'
                              }}
                             }},
                                 'REQUESTDATA': {{
@@ -262,19 +269,19 @@ namespace TallyZalroRen
                                 '@ACTION': 'Create',
                                 '@OBJVIEW': 'Accounting Voucher View',
                                 'DATE': '{ReturnDate}',
-                                'PARTYLEDGERNAME': '{VendorLedgerName}',
+                                'PARTYLEDGERNAME': '{Text(VendorLedgerName)}',
                                 'VOUCHERTYPENAME': 'Debit Note',
-                                'REFERENCE': '{DebitNoteNumber}',
+                                'REFERENCE': '{Text(DebitNoteNumber)}',
                                 'NARRATION': 'Return of purchased goods',
                                 'LEDGERENTRIES.LIST': [
                               {{
-                                'LEDGERNAME': '{VendorLedgerName}',
-                                'ISDEEMEDPOSITIVE': 'No',
+                                'LEDGERNAME': '{Text(VendorLedgerName)}',
+                                'ISDEEMEDPOSITIVE': 'Yes',
                                 'AMOUNT': {-PartyLedgerAmount}
                                }},
                               {{
-                                'LEDGERNAME': '{PARTYLEDGERNAME}',
-                                'ISDEEMEDPOSITIVE': 'Yes',
+                                'LEDGERNAME': '{Text(PARTYLEDGERNAME)}',
+                                'ISDEEMEDPOSITIVE': 'No',
                                 'AMOUNT': {PurchaseAmount}
                             }}{taxXml}
                         ],
@@ -289,7 +296,7 @@ namespace TallyZalroRen
 }}";
 
 
-            // Single quotes in any inserted value also become double quotes here.
+            // The template's single quotes become double quotes here.
             return xml.Replace("'", "\"");
         }
 
@@ -355,7 +362,7 @@ namespace TallyZalroRen
                     decimal amount = item.TotalAmount ?? 0;
                     itemList_.Add($@"
                                  {{
-                                    ""STOCKITEMNAME"": ""{item.ProductName}"",
+                                    ""STOCKITEMNAME"": ""{Text(item.ProductName)}"",
                                     ""ISDEEMEDPOSITIVE"": ""No"",
                                     ""RATE"": ""{rate:0.00} per nos"",
                                     ""AMOUNT"": {amount},
@@ -377,7 +384,7 @@ namespace TallyZalroRen
                                   ""REQUESTDESC"": {{
                                   ""REPORTNAME"": ""Vouchers"",
                                   ""STATICVARIABLES"": {{
-                                  ""SVCURRENTCOMPANY"": ""{SVCURRENTCOMPANY}""
+                                  ""SVCURRENTCOMPANY"": ""{Text(SVCURRENTCOMPANY)}""
                                }}
                                   }},
                                 ""REQUESTDATA"": {{
@@ -388,19 +395,19 @@ namespace TallyZalroRen
                                 ""@ACTION"": ""Create"",
                                 ""@OBJVIEW"": ""Accounting Voucher View"",
                                 ""DATE"": ""{(string.IsNullOrWhiteSpace(TaxInvoiceDate)?invoiceDate.ToString("yyyyMMdd") : TaxInvoiceDate)}"",
-                                ""PARTYLEDGERNAME"": ""{CustomerLedgerName}"",
+                                ""PARTYLEDGERNAME"": ""{Text(CustomerLedgerName)}"",
                                 ""VOUCHERTYPENAME"": ""Sales"",
-                                ""REFERENCE"": ""{invoiceNo}"",
+                                ""REFERENCE"": ""{Text(invoiceNo)}"",
                                 ""NARRATION"": ""Sale of goods"",
                                 ""LEDGERENTRIES.LIST"": [
                                   {{
-                                ""LEDGERNAME"": ""{CustomerLedgerName}"",
+                                ""LEDGERNAME"": ""{Text(CustomerLedgerName)}"",
                                 ""ISDEEMEDPOSITIVE"": ""Yes"",
                                 ""AMOUNT"": {-NetAmount},
                                 ""ISPARTYLEDGER"": ""Yes""
                                  }},
                               {{
-                                ""LEDGERNAME"": ""{SalesLedgerName}"",
+                                ""LEDGERNAME"": ""{Text(SalesLedgerName)}"",
                                 ""ISDEEMEDPOSITIVE"": ""No"",
                                 ""AMOUNT"": {TaxableAmount}
                               }}{(string.IsNullOrWhiteSpace(taxSection)?"": "," + taxSection)}
@@ -415,14 +422,11 @@ namespace TallyZalroRen
           }}
         }}";
 
-            // Quote replacement as in the purchase voucher: a quote or '#' in a ledger or item
-            // name becomes a double quote.
-            xml = xml.Replace("'", "#").Replace('#', '\"');
             return xml;
         }
         /// <summary>
-        /// Credit note for a sales return. It uses the same ledger signs and flags as the sale, and
-        /// SaleBillReturnID and CustomerID go unused.
+        /// Credit note for a sales return: the reverse of the sale, with the customer credited and
+        /// the sales, tax and item lines debited. SaleBillReturnID and CustomerID go unused.
         /// </summary>
         public static string SaleReturnGenerateVoucherXml(
        int SaleBillReturnID, string CreditNoteNumber, DateTime ReturnDate, double IGST_Amount, double CGST_Amount, double SGST_Amount, double NetAmount, double TaxableAmount, int CustomerID, string SalesLedgerName, string CustomerLedgerName, string TaxInvoiceDate,   string SVCURRENTCOMPANY, List<SaleBillReturnDetailData> itemList)
@@ -434,8 +438,8 @@ namespace TallyZalroRen
                 taxLedgers.Add($@"
                                 {{
                                     ""LEDGERNAME"": ""Output IGST"",
-                                    ""ISDEEMEDPOSITIVE"": ""No"",
-                                    ""AMOUNT"": {IGST_Amount}
+                                    ""ISDEEMEDPOSITIVE"": ""Yes"",
+                                    ""AMOUNT"": {-IGST_Amount}
                                  }}");
             }
             else
@@ -445,8 +449,8 @@ namespace TallyZalroRen
                     taxLedgers.Add($@"
                             {{
                                 ""LEDGERNAME"": ""Output CGST"",
-                                ""ISDEEMEDPOSITIVE"": ""No"",
-                                ""AMOUNT"": {CGST_Amount}
+                                ""ISDEEMEDPOSITIVE"": ""Yes"",
+                                ""AMOUNT"": {-CGST_Amount}
                              }}");
                 }
                 if (SGST_Amount > 0)
@@ -454,8 +458,8 @@ namespace TallyZalroRen
                     taxLedgers.Add($@"
                            {{
                                 ""LEDGERNAME"": ""Output SGST"",
-                                ""ISDEEMEDPOSITIVE"": ""No"",
-                                ""AMOUNT"": {SGST_Amount}
+                                ""ISDEEMEDPOSITIVE"": ""Yes"",
+                                ""AMOUNT"": {-SGST_Amount}
                            }}");
                 }
             }
@@ -478,10 +482,10 @@ namespace TallyZalroRen
                 decimal amount = (decimal)(item.TotalAmount ?? 0);
                 itemList_.Add($@"
                              {{
-                            ""STOCKITEMNAME"": ""{item.ProductName}"",
-                            ""ISDEEMEDPOSITIVE"": ""No"",
+                            ""STOCKITEMNAME"": ""{Text(item.ProductName)}"",
+                            ""ISDEEMEDPOSITIVE"": ""Yes"",
                             ""RATE"": ""{rate:0.00} per nos"",
-                            ""AMOUNT"": {amount},
+                            ""AMOUNT"": {-amount},
                             ""ACTUALQTY"": ""{qty:0.000} nos"",
                             ""BILLEDQTY"": ""{qty:0.000} nos""
                              }}");
@@ -500,7 +504,7 @@ namespace TallyZalroRen
                                     ""REQUESTDESC"": {{
                                     ""REPORTNAME"": ""Vouchers"",
                                     ""STATICVARIABLES"": {{
-                                    ""SVCURRENTCOMPANY"": ""{SVCURRENTCOMPANY}""
+                                    ""SVCURRENTCOMPANY"": ""{Text(SVCURRENTCOMPANY)}""
                                      }}
                                   }},
                                     ""REQUESTDATA"": {{
@@ -511,21 +515,21 @@ namespace TallyZalroRen
                                     ""@ACTION"": ""Create"",
                                     ""@OBJVIEW"": ""Accounting Voucher View"",
                                     ""DATE"": ""{(string.IsNullOrWhiteSpace(TaxInvoiceDate) ? ReturnDate.ToString("yyyyMMdd") : TaxInvoiceDate)}"",
-                                    ""PARTYLEDGERNAME"": ""{CustomerLedgerName}"",
+                                    ""PARTYLEDGERNAME"": ""{Text(CustomerLedgerName)}"",
                                     ""VOUCHERTYPENAME"": ""Credit Note"",
-                                    ""REFERENCE"": ""{CreditNoteNumber}"",
+                                    ""REFERENCE"": ""{Text(CreditNoteNumber)}"",
                                     ""NARRATION"": ""Sales Return"",
                                     ""LEDGERENTRIES.LIST"": [
                                 {{
-                                    ""LEDGERNAME"": ""{CustomerLedgerName}"",
-                                    ""ISDEEMEDPOSITIVE"": ""Yes"",
-                                    ""AMOUNT"": {-NetAmount},
+                                    ""LEDGERNAME"": ""{Text(CustomerLedgerName)}"",
+                                    ""ISDEEMEDPOSITIVE"": ""No"",
+                                    ""AMOUNT"": {NetAmount},
                                     ""ISPARTYLEDGER"": ""Yes""
                                 }},
                                 {{
-                                    ""LEDGERNAME"": ""{SalesLedgerName}"",
-                                    ""ISDEEMEDPOSITIVE"": ""No"",
-                                    ""AMOUNT"": {TaxableAmount}
+                                    ""LEDGERNAME"": ""{Text(SalesLedgerName)}"",
+                                    ""ISDEEMEDPOSITIVE"": ""Yes"",
+                                    ""AMOUNT"": {-TaxableAmount}
                                 }}{(string.IsNullOrWhiteSpace(taxSection) ? "" : "," + taxSection)}
                             ],
                             ""INVENTORYENTRIES.LIST"": [
@@ -538,10 +542,7 @@ namespace TallyZalroRen
         }}
     }}";
 
-
-            // Single quotes in inserted names or numbers are converted to double quotes in the
-            // final text.
-            return xml.Replace("'", "\"");
+            return xml;
         }
     }
 }

@@ -15,12 +15,18 @@ namespace TallyZalroRen.Tests
             JsonConvert.DeserializeXNode(JObject.Parse(json).ToString(), "ENVELOPE").Root
                 .Element("BODY").Element("IMPORTDATA").Element("REQUESTDATA").Element("TALLYMESSAGE").Element("VOUCHER");
 
-        static List<(string Name, string Positive, string Amount)> Entries(XElement voucher) =>
-            voucher.Elements("LEDGERENTRIES.LIST")
+        /// <summary>The ledger lines, after checking that they balance and that each debit (deemed positive) is negative.</summary>
+        static List<(string Name, string Positive, string Amount)> Entries(XElement voucher)
+        {
+            var entries = voucher.Elements("LEDGERENTRIES.LIST")
                 .Select(e => ((string)e.Element("LEDGERNAME"), (string)e.Element("ISDEEMEDPOSITIVE"), (string)e.Element("AMOUNT"))).ToList();
+            Assert.Equal(0, entries.Sum(e => double.Parse(e.Item3)), 6);
+            Assert.All(entries, e => Assert.True(e.Item2 == "Yes" ? double.Parse(e.Item3) <= 0 : double.Parse(e.Item3) >= 0, e.Item1));
+            return entries;
+        }
 
         [Fact]
-        public void PurchaseWithIgstPostsOnlyIgstNegatesThePartyAndKeepsTheRoundOffSign()
+        public void PurchaseWithIgstCreditsTheVendorAndDebitsPurchaseIgstAndItems()
         {
             var items = new List<PurchaseBillDetailData>
             {
@@ -36,13 +42,14 @@ namespace TallyZalroRen.Tests
             Assert.Equal("MRN-1", (string)voucher.Element("REFERENCE"));
             Assert.Equal(new[]
             {
-                ("Sharma Suppliers", "Yes", "-1179.6"),
-                ("Purchase GST 18%", "No", "1000"),
-                ("Input IGST", "No", "180"),
-                ("Round Off", "No", "-0.4"),
+                ("Sharma Suppliers", "No", "1179.6"),
+                ("Purchase GST 18%", "Yes", "-1000"),
+                ("Input IGST", "Yes", "-180"),
+                ("Round Off", "No", "0.4"),
             }, Entries(voucher));
             // The item without a rate is left out.
-            Assert.Equal(new[] { "Steel Rod" }, voucher.Elements("INVENTORYENTRIES.LIST").Select(e => (string)e.Element("STOCKITEMNAME")));
+            Assert.Equal(new[] { "Steel Rod|Yes|-1000" }, voucher.Elements("INVENTORYENTRIES.LIST")
+                .Select(e => e.Element("STOCKITEMNAME").Value + "|" + e.Element("ISDEEMEDPOSITIVE").Value + "|" + e.Element("AMOUNT").Value));
         }
 
         [Fact]
@@ -57,7 +64,7 @@ namespace TallyZalroRen.Tests
         }
 
         [Fact]
-        public void DebitNoteReversesTheFlagsWritesOnlyPositiveTaxesAndAnUnsignedRoundOff()
+        public void DebitNoteReversesThePurchaseWritesOnlyPositiveTaxesAndASignedRoundOff()
         {
             var items = new List<PurchaseBillReturnDetailData>
             {
@@ -71,12 +78,12 @@ namespace TallyZalroRen.Tests
             Assert.Equal("Debit Note", (string)voucher.Attribute("VCHTYPE"));
             Assert.Equal(new[]
             {
-                ("Sharma Suppliers", "No", "-217.6"),
-                ("Purchase GST 18%", "Yes", "200"),
-                ("Input CGST", "Yes", "18"),
-                ("Round Off", "No", "0.4"),
+                ("Sharma Suppliers", "Yes", "-217.6"),
+                ("Purchase GST 18%", "No", "200"),
+                ("Input CGST", "No", "18"),
+                ("Round Off", "Yes", "-0.4"),
             }, Entries(voucher));
-            Assert.Single(voucher.Elements("INVENTORYENTRIES.LIST"));
+            Assert.Equal("No", (string)voucher.Elements("INVENTORYENTRIES.LIST").Single().Element("ISDEEMEDPOSITIVE"));
         }
 
         [Fact]
@@ -107,7 +114,7 @@ namespace TallyZalroRen.Tests
         }
 
         [Fact]
-        public void CreditNoteWithIgstLeavesOutCgstAndSgst()
+        public void CreditNoteReversesTheSaleAndWithIgstLeavesOutCgstAndSgst()
         {
             var items = new List<SaleBillReturnDetailData> { new SaleBillReturnDetailData { ProductName = "Chair", Quantity = 1, Rate = 1500, TotalAmount = 1500 } };
             string json = JsonStructure.SaleReturnGenerateVoucherXml(3, "CN-3", new System.DateTime(2026, 12, 6), 270, 135, 135, 1770, 1500, 201,
@@ -115,8 +122,39 @@ namespace TallyZalroRen.Tests
             XElement voucher = Voucher(json);
 
             Assert.Equal("Credit Note", (string)voucher.Attribute("VCHTYPE"));
-            Assert.Equal(new[] { "Mehta Retail", "Sales GST 18%", "Output IGST" }, Entries(voucher).Select(e => e.Name));
+            Assert.Equal(new[]
+            {
+                ("Mehta Retail", "No", "1770"),
+                ("Sales GST 18%", "Yes", "-1500"),
+                ("Output IGST", "Yes", "-270"),
+            }, Entries(voucher));
             Assert.Equal("1.000 nos", (string)voucher.Element("INVENTORYENTRIES.LIST").Element("ACTUALQTY"));
+            Assert.Equal("-1500", (string)voucher.Element("INVENTORYENTRIES.LIST").Element("AMOUNT"));
+        }
+
+        [Fact]
+        public void QuotesHashesAndBackslashesInNamesReachTallyAsTheyAre()
+        {
+            const string name = "Raj's \"Best\" #1 \\ Co";
+            var day = new System.DateTime(2026, 12, 5);
+            string[] vouchers =
+            {
+                JsonStructure.PurchaseVoucherWithInventoryXml(0, 9, 9, 0, name, name, name, name, "20261201", 100, 118,
+                    new List<PurchaseBillDetailData> { new PurchaseBillDetailData { ProductName = name, Quantity = 1, Rate = 100, TotalAmount = 100 } }),
+                JsonStructure.PurchaseReturnVoucherWithInventoryXml(0, 9, 9, 0, name, name, name, name, "20261201", 100, 118,
+                    new List<PurchaseBillReturnDetailData> { new PurchaseBillReturnDetailData { ProductName = name, Quantity = 1, Rate = 100, TotalAmount = 100 } }),
+                JsonStructure.SaleGenerateVoucherXml(1, name, day, 0, 9, 9, 118, 100, 1, name, name, "", name,
+                    new List<SaleBillDetailData> { new SaleBillDetailData { ProductName = name, Quantity = 1, Rate = 100, TotalAmount = 100 } }),
+                JsonStructure.SaleReturnGenerateVoucherXml(1, name, day, 0, 9, 9, 118, 100, 1, name, name, "", name,
+                    new List<SaleBillReturnDetailData> { new SaleBillReturnDetailData { ProductName = name, Quantity = 1, Rate = 100, TotalAmount = 100 } }),
+            };
+            foreach (XElement voucher in vouchers.Select(Voucher))
+            {
+                Assert.Equal(name, (string)voucher.Element("PARTYLEDGERNAME"));
+                Assert.Equal(name, (string)voucher.Element("REFERENCE"));
+                Assert.Equal(new[] { name, name }, Entries(voucher).Take(2).Select(e => e.Name));
+                Assert.Equal(name, (string)voucher.Element("INVENTORYENTRIES.LIST").Element("STOCKITEMNAME"));
+            }
         }
     }
 }
