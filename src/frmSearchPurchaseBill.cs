@@ -309,9 +309,8 @@ namespace TallyZalroRen
                         var propAccess = sfLedgerdataGrid.View.GetPropertyAccessProvider();
                         // Convert.ToInt32 turns a null VendorID into 0.
                         int VendorID = Convert.ToInt32(propAccess.GetValue(item, "VendorID"));
-                         // VendorName here must not be null; ToString is called on it without a
-                         // null check.
-                         VendorName = propAccess.GetValue(item, "VendorName").ToString();
+                         // A null VendorName becomes empty.
+                         VendorName = propAccess.GetValue(item, "VendorName")?.ToString() ?? string.Empty;
                         selectedVendors.Add(VendorID, VendorName);
                     }
                 }
@@ -509,13 +508,13 @@ namespace TallyZalroRen
             using (HttpClient Purchaseclient = new HttpClient())
             {
                 StringContent Purchasecontent = new StringContent(PurchasexmlRequest, Encoding.UTF8, "application/xml");
-                HttpResponseMessage PurchaseResponse = await Purchaseclient.PostAsync(TallyUrl, Purchasecontent);
-                // The body is read whatever the HTTP status. Success is judged only from the XML
-                // counters below.
-                string result = await PurchaseResponse.Content.ReadAsStringAsync();
-
                 try
                 {
+                    HttpResponseMessage PurchaseResponse = await Purchaseclient.PostAsync(TallyUrl, Purchasecontent);
+                    // The body is read whatever the HTTP status. Success is judged only from the XML
+                    // counters below.
+                    string result = await PurchaseResponse.Content.ReadAsStringAsync();
+
                     XDocument xmlResponse = XDocument.Parse(result);
                     XElement responseRoot = xmlResponse.Root;
 
@@ -568,8 +567,7 @@ namespace TallyZalroRen
                 }
                 catch (Exception ex)
                 {
-                    // This catch covers XML parsing and the counter handling only. The POST itself
-                    // sits outside it.
+                    // This catch covers the POST, the XML parsing and the counter handling.
                     MessageBox.Show("XML Parsing error: " + ex.Message);
                 }
             }

@@ -467,7 +467,7 @@ namespace TallyZalroRen
                         {
                             var propertyProvider = sfPurchaseReturnLedgerdataGrid.View.GetPropertyAccessProvider();
                             int VendorID = Convert.ToInt32(propertyProvider.GetValue(item, "VendorID"));
-                            vendorName = propertyProvider.GetValue(item, "VendorName").ToString();
+                            vendorName = propertyProvider.GetValue(item, "VendorName")?.ToString() ?? string.Empty;
                             // The dictionary holds one vendor, because only a single selected row
                             // reaches this point.
                             VendorList.Add(VendorID, vendorName);
@@ -616,10 +616,10 @@ namespace TallyZalroRen
             {
                 // The request goes to the TallyUrl read from Setting, not to the data service URL.
                 var Purchasecontent = new StringContent(PurchasexmlRequest, Encoding.UTF8, "application/xml");
-                HttpResponseMessage PurchaseResponse = await Purchaseclient.PostAsync(TallyUrl, Purchasecontent);
-                string result = await PurchaseResponse.Content.ReadAsStringAsync();
                 try
                 {
+                    HttpResponseMessage PurchaseResponse = await Purchaseclient.PostAsync(TallyUrl, Purchasecontent);
+                    string result = await PurchaseResponse.Content.ReadAsStringAsync();
                     XDocument xmlResponse = XDocument.Parse(result);
                     // Extract values
                     XElement responseRoot = xmlResponse.Root;

@@ -365,11 +365,11 @@ namespace TallyZalroRen
                 {
                     if (selectedItem != null)
                     {
-                        // Convert.ToInt32 returns 0 for a null CustomerID, while a null
-                        // CustomerName throws on ToString.
+                        // Convert.ToInt32 returns 0 for a null CustomerID, and a null
+                        // CustomerName becomes empty.
                         var customerProvider = sfSaleLedgerdataGrid.View.GetPropertyAccessProvider();
                         var customerID = Convert.ToInt32(customerProvider.GetValue(selectedItem, "CustomerID"));
-                        customerName = customerProvider.GetValue(selectedItem, "CustomerName").ToString();
+                        customerName = customerProvider.GetValue(selectedItem, "CustomerName")?.ToString() ?? string.Empty;
 
                         customers.Add(customerID, customerName);
                     }
@@ -424,7 +424,7 @@ namespace TallyZalroRen
 
 
 
-        private void btnSaleCreateVoucher_Click(object sender, EventArgs e)
+        private async void btnSaleCreateVoucher_Click(object sender, EventArgs e)
         {
             var selectedItems = sfSaleLedgerdataGrid.SelectedItems;
 
@@ -490,9 +490,9 @@ namespace TallyZalroRen
                     return;
                 }
 
-                // CreateVoucher is async void and is not awaited, so this try/catch covers only
-                // the steps above.
-                CreateVoucher(saleBillID, invoiceNo, dateTime, igst, cgst, sgst, netPaid, taxableAmount, customerID, customerLedgerName, itemList);
+                // CreateVoucher is awaited, so this try/catch also covers its settings read and
+                // its post to Tally.
+                await CreateVoucher(saleBillID, invoiceNo, dateTime, igst, cgst, sgst, netPaid, taxableAmount, customerID, customerLedgerName, itemList);
             }
             catch (Exception ex)
             {
@@ -502,11 +502,10 @@ namespace TallyZalroRen
 
 
         /// <summary>
-        /// Runs as async void, so an exception here does not reach the caller's try/catch in
-        /// btnSaleCreateVoucher_Click. The settings read, the ledger read and the post to Tally all
-        /// run outside any try block here, and only the parsing of Tally's reply is guarded.
+        /// Awaited by btnSaleCreateVoucher_Click, whose try/catch reports a failure of the settings
+        /// read, the ledger read or the post to Tally; the parsing of Tally's reply is guarded here.
         /// </summary>
-        private async void CreateVoucher(int saleBillID, string invoiceNo, DateTime SaleDate, double igst, double cgst, double sgst, double netPaid, double taxableAmount, int customerID, string customerLedgerName, List<SaleBillDetailData> itemList)
+        private async Task CreateVoucher(int saleBillID, string invoiceNo, DateTime SaleDate, double igst, double cgst, double sgst, double netPaid, double taxableAmount, int customerID, string customerLedgerName, List<SaleBillDetailData> itemList)
         {
             if (saleBillID == 0)
             {
@@ -534,7 +533,7 @@ namespace TallyZalroRen
                         {
                             SVCURRENTCOMPANY = reader["TallyCompanyName"]?.ToString();
                             // Convert.ToBoolean throws on a DBNull value or on text that is not a
-                            // boolean, and nothing in this method catches it.
+                            // boolean, and the caller's catch reports it.
                             isEduMode = Convert.ToBoolean(reader["IsEducationMode"]);
                             tallyUrl = reader["TallyUrl"]?.ToString();
                         }
@@ -606,7 +605,7 @@ namespace TallyZalroRen
             {
                 var content = new StringContent(xmlToSend, Encoding.UTF8, "application/xml");
                 // tallyUrl comes from the Setting row. If that table has no row, this posts to an
-                // empty URL, and the HttpClient throws before any reply is read.
+                // empty URL, and the HttpClient throws to the caller's catch before any reply is read.
                 var response = await client.PostAsync(tallyUrl, content);
 
                 // The body is read whatever the status code is, so a failed post still goes on to

@@ -282,7 +282,7 @@ namespace TallyZalroRen
                 }
             }
         }
-        private void btnSaleCreateVoucher_Click(object sender, EventArgs e)
+        private async void btnSaleCreateVoucher_Click(object sender, EventArgs e)
         {
             var selectedRows = sfSaleLedgerdataGrid.SelectedItems;
             if (selectedRows == null || selectedRows.Count == 0)
@@ -344,7 +344,7 @@ namespace TallyZalroRen
                     return;
                 }
 
-                CreateVoucher(SaleBillReturnID, CreditNoteNumber, ReturnDate,IGST_Amount,CGST_Amount,SGST_Amount,NetPaid,TaxableAmount,CustomerID,CustomerLedgerName,itemList);
+                await CreateVoucher(SaleBillReturnID, CreditNoteNumber, ReturnDate,IGST_Amount,CGST_Amount,SGST_Amount,NetPaid,TaxableAmount,CustomerID,CustomerLedgerName,itemList);
             }
             catch (Exception ex)
             {
@@ -353,10 +353,10 @@ namespace TallyZalroRen
         }
         /// <summary>
         /// Posts one credit note to the accounting package and, when it is created, records the new
-        /// voucher number back to the web service. The method is async void, so the caller cannot
-        /// await it, and exceptions from the database reads or the post are not caught here.
+        /// voucher number back to the web service. The caller awaits it, and its try/catch reports
+        /// exceptions from the database reads or the post.
         /// </summary>
-        private async void CreateVoucher(int SaleBillReturnID, string CreditNoteNumber, DateTime ReturnDate, double igst, double cgst, double sgst, double netPaid, double taxableAmount, int customerID, string customerLedgerName, List<SaleBillReturnDetailData> itemList)
+        private async Task CreateVoucher(int SaleBillReturnID, string CreditNoteNumber, DateTime ReturnDate, double igst, double cgst, double sgst, double netPaid, double taxableAmount, int customerID, string customerLedgerName, List<SaleBillReturnDetailData> itemList)
         {
             // An ID of zero also comes from a row whose SaleBillReturnID was empty, since
             // Convert.ToInt32 turns null into 0.
@@ -427,7 +427,7 @@ namespace TallyZalroRen
             {
                 var content = new StringContent(xmlToSend, Encoding.UTF8, "application/xml");
                 // The package address comes from the Setting row read above. If there is no row,
-                // tallyUrl stays empty and the post throws before any reply is read.
+                // tallyUrl stays empty and the post throws to the caller before any reply is read.
                 var response = await client.PostAsync(tallyUrl, content);
                 // The body is read whatever the HTTP status is. An error page is therefore judged
                 // only by whether it parses as XML and by the counters it holds.

@@ -46,6 +46,7 @@ namespace TallyZalroRen
                 return;
             }
             
+            bool updated = false;
             using (HttpClient client = new HttpClient())
             {
                 foreach (KeyValuePair<int, string> Vendor in VendorList)
@@ -70,7 +71,7 @@ namespace TallyZalroRen
                         if (response.IsSuccessStatusCode)
                         {
                             string result = await response.Content.ReadAsStringAsync();
-                            this.Close();
+                            updated = true;
                         }
                         else
                         {
@@ -86,6 +87,8 @@ namespace TallyZalroRen
 
 
              }
+            // Closed once every vendor has been posted, when at least one update went through.
+            if (updated) this.Close();
          }
         public async Task FetchVendorLedgerListAsync()
         {

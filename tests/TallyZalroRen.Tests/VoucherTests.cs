@@ -112,6 +112,15 @@ namespace TallyZalroRen.Tests
                 Search(form, grid);
                 Func<object, bool> bill = row => ((SaleBillsForTallyData)row).SaleBillID == 5002;
 
+                // A customer with no name still opens the ledger choice, with no name to start from.
+                Ui.Rows<SaleBillsForTallyData>(grid).First(b => bill(b)).CustomerName = null;
+                Ui.Select(grid, bill);
+                bool chosen = false;
+                Ui.When<frmUpdateCustomer>(update => { chosen = true; update.Close(); });
+                Ui.Click(form, "btnUpdateCustomerLedgerShow");
+                Assert.True(chosen);
+                Assert.True(Ui.Until(() => Ui.Rows<SaleBillsForTallyData>(grid).First(b => bill(b)).CustomerName != null));
+
                 if (Ui.Rows<SaleBillsForTallyData>(grid).Any(b => bill(b) && string.IsNullOrEmpty(b.CustomerLedgerName)))
                 {
                     Ui.Select(grid, bill);
@@ -210,6 +219,44 @@ namespace TallyZalroRen.Tests
             Assert.True(done);
 
             Assert.NotEqual("", ServiceBill("ReturnedSaleBillsForTally", "SaleBillReturnList", "SaleBillReturnID", 7002)["VoucherNumber"].ToString());
+            main.Dispose();
+        }
+
+        /// <summary>Opens the screen from the main window, searches, posts the bill and waits for the failure it reports.</summary>
+        static void PostFails<T>(MainPage main, string screen, string grid, string post, Func<object, bool> bill, string said) where T : Form
+        {
+            bool done = false;
+            Ui.Messages.Clear();
+            Ui.When<T>(form =>
+            {
+                SfDataGrid rows = Ui.Field<SfDataGrid>(form, grid);
+                Search(form, rows);
+                Ui.Select(rows, bill);
+                Ui.Click(form, post);
+                Assert.True(Ui.Until(() => Ui.Said(said)));
+                form.Close();
+                done = true;
+            });
+            Ui.Click(main, screen);
+            Ui.Until(() => done, 60000);
+            Ui.Rethrow();
+            Assert.True(done);
+        }
+
+        [Fact]
+        public void APostThatCannotReachTallyIsReportedOnEachVoucherScreen()
+        {
+            MainPage main = MainWindowTests.LogIn(1, "admin", "admin123");
+            // Nothing listens at this address.
+            Assert.True(GlobalConnection.ExecuteSQliteNonQuery("UPDATE Setting SET TallyUrl = 'http://127.0.0.1:9101/'"));
+            PostFails<frmSearchPurchaseBill>(main, "btnPurchaseSetting", "sfLedgerdataGrid", "btnCreateVoucher",
+                row => ((PurchaseBillsForTallyData)row).MRN == "MRN-2611-001", "XML Parsing error: ");
+            PostFails<frmSearchSale>(main, "btnSaleSetting", "sfSaleLedgerdataGrid", "btnSaleCreateVoucher",
+                row => ((SaleBillsForTallyData)row).SaleBillID == 5001, "Error: ");
+            PostFails<frmSearchPurchaseReturnBillVoucher>(main, "btnPurchaseReturnBill", "sfPurchaseReturnLedgerdataGrid", "btnCreateVoucher",
+                row => ((PurchaseBillsReturnForTallyData)row).DebitNoteNumber == "DN-2611-001", "XML Parsing error: ");
+            PostFails<frmSearchSaleReturnBillVoucher>(main, "btnSaleReturnBill", "sfSaleLedgerdataGrid", "btnSaleCreateVoucher",
+                row => ((SaleBillsReturnForTallyData)row).SaleBillReturnID == 7001, "Error: ");
             main.Dispose();
         }
 
