@@ -249,9 +249,14 @@ namespace TallyZalroRen
                             {
                                 string strURL = TallyHelperMethods.DataURL + "/Api/InsertOrUpdateLedger";
                                 // Ledgers are posted one at a time and each is awaited before the
-                                // next. The reply is not checked, so a failed post does not stop
-                                // the loop.
+                                // next. A failed post is shown and stops the upload.
                                 var response1 = await PostTallyLedgerToAPIAsync(strURL, ledgerData);
+                                if (!response1.Success)
+                                {
+                                    System.Windows.Forms.MessageBox.Show(response1.Message);
+                                    btnUpdateTallyLedgers.Enabled = true;
+                                    return false;
+                                }
                             }
                         }
 

@@ -43,6 +43,27 @@ namespace TallyZalroRen.Tests
         }
 
         [Fact]
+        public void AnUploadTheServiceDoesNotTakeIsReportedAndNotShownAsDone()
+        {
+            MainPage main = MainWindowTests.LogIn(1, "admin", "admin123");
+            string dataUrl = TallyHelperMethods.DataURL;
+            // Nothing listens at this address.
+            TallyHelperMethods.DataURL = "http://127.0.0.1:5089";
+            try
+            {
+                Ui.Click(main, "btnUpdateTallyLedgers");
+                Assert.True(Ui.Until(() => Ui.Said("Exception: ")));
+                Assert.True(Ui.Until(() => Ui.Field<Control>(main, "btnUpdateTallyLedgers").Enabled));
+                Assert.Null(Ui.Field<SfDataGrid>(main, "DataGridTallyData").DataSource);
+            }
+            finally
+            {
+                TallyHelperMethods.DataURL = dataUrl;
+                main.Dispose();
+            }
+        }
+
+        [Fact]
         public void RefreshOverTheRightGridListsTheServicesLedgers()
         {
             MainPage main = MainWindowTests.LogIn(1, "admin", "admin123");
