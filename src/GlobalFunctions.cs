@@ -57,9 +57,8 @@ namespace TallyZalroRen
             {
                 try
                 {
-                    StreamWriter tw = new StreamWriter(FilePath, true);
-                    tw.WriteLine(ProcessLog.ToString());
-                    tw.Close();
+                    using (StreamWriter tw = new StreamWriter(FilePath, true))
+                        tw.WriteLine(ProcessLog.ToString());
                 }
                 catch (System.Exception ex)
                 {

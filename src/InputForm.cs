@@ -34,10 +34,12 @@ namespace TallyZalroRen
         /// </summary>
         public static string ShowDialog(string prompt, string title, string defaultValue = "", int? xPos = null, int? yPos = null)
         {
-            var inputBoxDialog = new InputBoxDialog(prompt, title, defaultValue , xPos , yPos  );
-            DialogResult dialogResult = inputBoxDialog.ShowDialog();
-            if (dialogResult.Equals(DialogResult.Cancel)) return "";
-            return inputBoxDialog.Value;
+            using (var inputBoxDialog = new InputBoxDialog(prompt, title, defaultValue , xPos , yPos  ))
+            {
+                DialogResult dialogResult = inputBoxDialog.ShowDialog();
+                if (dialogResult.Equals(DialogResult.Cancel)) return "";
+                return inputBoxDialog.Value;
+            }
         }
 
         private class InputBoxDialog : Form
@@ -79,7 +81,9 @@ namespace TallyZalroRen
                  
                 // The label is sized to the measured prompt text, and everything below it is
                 // shifted down by that height.
-                var mesuredSize = this.CreateGraphics().MeasureString(prompt, _lblPrompt.Font);
+                SizeF mesuredSize;
+                using (Graphics graphics = this.CreateGraphics())
+                    mesuredSize = graphics.MeasureString(prompt, _lblPrompt.Font);
                 _lblPrompt.Size = mesuredSize.ToSize();
                 int w = _lblPrompt.Size.Width;
                 int h = _lblPrompt.Size.Height;
