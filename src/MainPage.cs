@@ -585,8 +585,8 @@ namespace TallyZalroRen
                 return;
             }
 
-            frmSettings setting = new frmSettings();
-            setting.ShowDialog();
+            using (frmSettings setting = new frmSettings())
+                setting.ShowDialog();
         }
         // Ye function button click pe "await" use kar raha hai, isliye async hai
         private async void btnPurchaseReturnBill_Click(object sender, EventArgs e)
