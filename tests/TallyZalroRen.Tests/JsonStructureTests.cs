@@ -18,10 +18,10 @@ namespace TallyZalroRen.Tests
         /// <summary>The ledger lines, after checking that they balance and that each debit (deemed positive) is negative.</summary>
         static List<(string Name, string Positive, string Amount)> Entries(XElement voucher)
         {
-            var entries = voucher.Elements("LEDGERENTRIES.LIST")
+            List<(string Name, string Positive, string Amount)> entries = voucher.Elements("LEDGERENTRIES.LIST")
                 .Select(e => ((string)e.Element("LEDGERNAME"), (string)e.Element("ISDEEMEDPOSITIVE"), (string)e.Element("AMOUNT"))).ToList();
-            Assert.Equal(0, entries.Sum(e => double.Parse(e.Item3)), 6);
-            Assert.All(entries, e => Assert.True(e.Item2 == "Yes" ? double.Parse(e.Item3) <= 0 : double.Parse(e.Item3) >= 0, e.Item1));
+            Assert.Equal(0, entries.Sum(e => double.Parse(e.Amount)), 6);
+            Assert.All(entries, e => Assert.True(e.Positive == "Yes" ? double.Parse(e.Amount) <= 0 : double.Parse(e.Amount) >= 0, e.Name));
             return entries;
         }
 
