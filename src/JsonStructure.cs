@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using System.Windows.Forms.VisualStyles;
 
 namespace TallyZalroRen
 {
@@ -25,15 +24,15 @@ namespace TallyZalroRen
         /// Purchase voucher: the vendor is credited with the party amount, while the purchase
         /// ledger, tax and item lines are debited with negated amounts.
         /// </summary>
-        public static string PurchaseVoucherWithInventoryXml(
-         double IGSTAmount, double SGSTAmount, double CGSTAmount, double RndOff, string PARTYLEDGERNAME,
+        public static string PurchaseVoucherWithInventoryJson(
+         double IGSTAmount, double SGSTAmount, double CGSTAmount, double RndOff, string PurchaseLedgerName,
          string VendorLedgerName, string MRN, string SVCURRENTCOMPANY, string TaxInvoiceDate, double PurchaseAmount,
          double PartyLedgerAmount, List<PurchaseBillDetailData> itemList)
         {
             // The purchase amount is negated here, so callers pass it as a positive total.
             PurchaseAmount = -PurchaseAmount;
-            string taxXml = string.Empty;
-            string rndOffXml = string.Empty;
+            string taxJson = string.Empty;
+            string rndOffJson = string.Empty;
             // === Round Off Section ===
 
             if (RndOff != 0)
@@ -45,7 +44,7 @@ namespace TallyZalroRen
                 {
                     rndOffDeemedPositive = "No";
                 }
-                rndOffXml = $@",
+                rndOffJson = $@",
                              {{
                                 'LEDGERNAME': 'Round Off',
                                 'ISDEEMEDPOSITIVE': '{rndOffDeemedPositive}',
@@ -60,7 +59,7 @@ namespace TallyZalroRen
             {
                 // When IGST is positive, only IGST is posted and any SGST or CGST values are
                 // ignored; otherwise both SGST and CGST lines are written, even when zero.
-                taxXml = $@"
+                taxJson = $@"
                          {{
                             'LEDGERNAME': 'Input IGST',
                             'ISDEEMEDPOSITIVE': 'Yes',
@@ -69,7 +68,7 @@ namespace TallyZalroRen
             }
             else
             {
-                taxXml = $@"
+                taxJson = $@"
                            {{
                                 'LEDGERNAME': 'Input SGST',
                                 'ISDEEMEDPOSITIVE': 'Yes',
@@ -83,16 +82,16 @@ namespace TallyZalroRen
             }
             // Round-off goes after the tax lines; its leading comma joins it to the last tax
             // entry.
-            taxXml += rndOffXml;
+            taxJson += rndOffJson;
 
             // === Item Inventory Section ===
-            string inventoryXml = string.Empty;
+            string inventoryJson = string.Empty;
             // Items missing quantity, rate or total are skipped rather than posted with zero.
             foreach (PurchaseBillDetailData item in itemList)
             {
                 if (item.Quantity != null && item.Rate != null && item.TotalAmount != null)
                 {
-                    inventoryXml += $@",
+                    inventoryJson += $@",
                            {{
                             'STOCKITEMNAME': '{Text(item.ProductName)}',
                             'ISDEEMEDPOSITIVE': 'Yes',
@@ -105,11 +104,11 @@ namespace TallyZalroRen
             }
             // Each entry is built with a leading comma; dropping the first one gives a valid
             // array, and an empty list leaves an empty array.
-            if (inventoryXml.StartsWith(","))
-                inventoryXml = inventoryXml.Substring(1);
+            if (inventoryJson.StartsWith(","))
+                inventoryJson = inventoryJson.Substring(1);
 
             // === Final JSON ===
-            string xml = $@"
+            string json = $@"
                            {{
                             'HEADER': {{
                             'TALLYREQUEST': 'Import Data'
@@ -141,14 +140,14 @@ namespace TallyZalroRen
                             'AMOUNT': {PartyLedgerAmount}
                            }},
                             {{
-                             'LEDGERNAME': '{Text(PARTYLEDGERNAME)}',
+                             'LEDGERNAME': '{Text(PurchaseLedgerName)}',
                              'ISDEEMEDPOSITIVE': 'Yes',
                              'AMOUNT': {PurchaseAmount}
                              }},
-                                {taxXml}
+                                {taxJson}
                             ],
                              'INVENTORYENTRIES.LIST': [
-                                {inventoryXml}
+                                {inventoryJson}
                             ]
                         }}
                     }}
@@ -157,26 +156,26 @@ namespace TallyZalroRen
         }}
     }}";
             // The template's single quotes are turned into double quotes.
-            xml = xml.Replace("'", "\"");
-            return xml;
+            json = json.Replace("'", "\"");
+            return json;
         }
 
         /// <summary>
         /// Debit note for a purchase return: the reverse of the purchase voucher, with the vendor
         /// line debited and the purchase, tax and item lines credited.
         /// </summary>
-        public static string PurchaseReturnVoucherWithInventoryXml(
-         double IGSTAmount, double SGSTAmount, double CGSTAmount, double RndOff, string PARTYLEDGERNAME,
+        public static string PurchaseReturnVoucherWithInventoryJson(
+         double IGSTAmount, double SGSTAmount, double CGSTAmount, double RndOff, string PurchaseLedgerName,
          string VendorLedgerName, string DebitNoteNumber, string SVCURRENTCOMPANY, string ReturnDate, double PurchaseAmount,
          double PartyLedgerAmount, List<PurchaseBillReturnDetailData> itemList)
         {
             // Every tax and round-off entry starts with a comma because it follows the purchase
             // ledger entry directly in the template.
-            string taxXml = string.Empty;
+            string taxJson = string.Empty;
 
             if (IGSTAmount > 0)
             {
-                taxXml += $@",
+                taxJson += $@",
                                  {{
                             'LEDGERNAME': 'Input IGST',
                             'ISDEEMEDPOSITIVE': 'No',
@@ -189,7 +188,7 @@ namespace TallyZalroRen
                 // the purchase voucher, which always writes both.
                 if (CGSTAmount > 0)
                 {
-                    taxXml += $@",
+                    taxJson += $@",
                                  {{
                                     'LEDGERNAME': 'Input CGST',
                                     'ISDEEMEDPOSITIVE': 'No',
@@ -198,7 +197,7 @@ namespace TallyZalroRen
                 }
                 if (SGSTAmount > 0)
                 {
-                    taxXml += $@",
+                    taxJson += $@",
                               {{
                                 'LEDGERNAME': 'Input SGST',
                                 'ISDEEMEDPOSITIVE': 'No',
@@ -214,7 +213,7 @@ namespace TallyZalroRen
                 // A positive round-off adds to the credits and a negative one is a debit; the
                 // amount keeps its sign, for example -0.40 is deemed positive with -0.40.
                 string rndOffDeemedPositive = RndOff > 0 ? "No" : "Yes";
-                taxXml += $@",
+                taxJson += $@",
                              {{
                                 'LEDGERNAME': 'Round Off',
                                 'ISDEEMEDPOSITIVE': '{rndOffDeemedPositive}',
@@ -225,14 +224,14 @@ namespace TallyZalroRen
 
 
             // === Inventory Items ===
-            string inventoryXml = string.Empty;
+            string inventoryJson = string.Empty;
             // As in the purchase voucher, only items with quantity, rate and total all present are
             // included.
             foreach (PurchaseBillReturnDetailData item in itemList)
             {
                 if (item.Quantity != null && item.Rate != null && item.TotalAmount != null)
                 {
-                    inventoryXml += $@",
+                    inventoryJson += $@",
                             {{
                                 'STOCKITEMNAME': '{Text(item.ProductName)}',
                                 'ISDEEMEDPOSITIVE': 'No',
@@ -244,11 +243,11 @@ namespace TallyZalroRen
                 }
             }
             // Strips the leading comma left by the first item entry.
-            if (inventoryXml.StartsWith(","))
-                inventoryXml = inventoryXml.Substring(1);
+            if (inventoryJson.StartsWith(","))
+                inventoryJson = inventoryJson.Substring(1);
 
             // === Final JSON ===
-            string xml = $@"
+            string json = $@"
                             {{
                               'HEADER': {{
                               'TALLYREQUEST': 'Import Data'
@@ -280,13 +279,13 @@ namespace TallyZalroRen
                                 'AMOUNT': {-PartyLedgerAmount}
                                }},
                               {{
-                                'LEDGERNAME': '{Text(PARTYLEDGERNAME)}',
+                                'LEDGERNAME': '{Text(PurchaseLedgerName)}',
                                 'ISDEEMEDPOSITIVE': 'No',
                                 'AMOUNT': {PurchaseAmount}
-                            }}{taxXml}
+                            }}{taxJson}
                         ],
                         'INVENTORYENTRIES.LIST': [
-                            {inventoryXml}
+                            {inventoryJson}
                         ]
                     }}
                 }}
@@ -297,7 +296,7 @@ namespace TallyZalroRen
 
 
             // The template's single quotes become double quotes here.
-            return xml.Replace("'", "\"");
+            return json.Replace("'", "\"");
         }
 
 
@@ -305,7 +304,7 @@ namespace TallyZalroRen
         /// Sales voucher: the customer line gets the negated net amount and is marked as the party
         /// ledger. saleBillID and CustomerID do not appear in the output.
         /// </summary>
-        public static string SaleGenerateVoucherXml(
+        public static string SaleGenerateVoucherJson(
          int saleBillID, string invoiceNo, DateTime invoiceDate,   double IGST_Amount, double  CGST_Amount, double  SGST_Amount, double NetAmount, double TaxableAmount, int CustomerID, string SalesLedgerName, string CustomerLedgerName, string TaxInvoiceDate,
          string SVCURRENTCOMPANY, List<SaleBillDetailData> itemList)
         {
@@ -349,7 +348,7 @@ namespace TallyZalroRen
             string taxSection = string.Join(",", taxLedgers);
 
             // === Item Section ===
-            List<string> itemList_ = new List<string>();
+            List<string> itemEntries = new List<string>();
             // A null or empty item list gives an empty inventory array instead of an exception.
             if (itemList != null && itemList.Count > 0)
             {
@@ -360,7 +359,7 @@ namespace TallyZalroRen
                     decimal qty = item.Quantity ?? 0;
                     decimal rate = item.Rate ?? 0;
                     decimal amount = item.TotalAmount ?? 0;
-                    itemList_.Add($@"
+                    itemEntries.Add($@"
                                  {{
                                     ""STOCKITEMNAME"": ""{Text(item.ProductName)}"",
                                     ""ISDEEMEDPOSITIVE"": ""No"",
@@ -371,10 +370,10 @@ namespace TallyZalroRen
                                   }}");
                 }
             }
-            string itemSection = string.Join(",", itemList_);
+            string itemSection = string.Join(",", itemEntries);
 
             // === Final JSON ===
-            string xml = $@"
+            string json = $@"
                             {{
                                   ""HEADER"": {{
                                   ""TALLYREQUEST"": ""Import Data""
@@ -422,13 +421,13 @@ namespace TallyZalroRen
           }}
         }}";
 
-            return xml;
+            return json;
         }
         /// <summary>
         /// Credit note for a sales return: the reverse of the sale, with the customer credited and
         /// the sales, tax and item lines debited. SaleBillReturnID and CustomerID go unused.
         /// </summary>
-        public static string SaleReturnGenerateVoucherXml(
+        public static string SaleReturnGenerateVoucherJson(
        int SaleBillReturnID, string CreditNoteNumber, DateTime ReturnDate, double IGST_Amount, double CGST_Amount, double SGST_Amount, double NetAmount, double TaxableAmount, int CustomerID, string SalesLedgerName, string CustomerLedgerName, string TaxInvoiceDate,   string SVCURRENTCOMPANY, List<SaleBillReturnDetailData> itemList)
         {
             // === Tax Section ===
@@ -470,17 +469,17 @@ namespace TallyZalroRen
             string taxSection = string.Join(",", taxLedgers);
 
             // === Item Section ===
-            List<string> itemList_ = new List<string>();
+            List<string> itemEntries = new List<string>();
 
             // Unlike the sale builder, this loop does not check for null, so a null itemList
             // throws here.
             foreach (var item in itemList)
             {
                 // Missing quantity, rate or total becomes zero, and the item is still posted.
-                decimal qty = (decimal)(item.Quantity ?? 0);
-                decimal rate = (decimal)(item.Rate ?? 0);
-                decimal amount = (decimal)(item.TotalAmount ?? 0);
-                itemList_.Add($@"
+                decimal qty = item.Quantity ?? 0;
+                decimal rate = item.Rate ?? 0;
+                decimal amount = item.TotalAmount ?? 0;
+                itemEntries.Add($@"
                              {{
                             ""STOCKITEMNAME"": ""{Text(item.ProductName)}"",
                             ""ISDEEMEDPOSITIVE"": ""Yes"",
@@ -491,10 +490,10 @@ namespace TallyZalroRen
                              }}");
             }
 
-            string itemSection = string.Join(",", itemList_);
+            string itemSection = string.Join(",", itemEntries);
 
             // === Final JSON ===
-            string xml = $@"
+            string json = $@"
                                 {{
                                     ""HEADER"": {{
                                     ""TALLYREQUEST"": ""Import Data""
@@ -542,7 +541,7 @@ namespace TallyZalroRen
         }}
     }}";
 
-            return xml;
+            return json;
         }
     }
 }

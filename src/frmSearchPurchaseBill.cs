@@ -499,7 +499,7 @@ namespace TallyZalroRen
 
             // The builder returns JSON text. This is parsed and converted to XML with the root
             // element ENVELOPE, which is the request body posted to the accounting endpoint.
-            string formattedJsonData = JsonStructure.PurchaseVoucherWithInventoryXml(Old_IGST_ID, Old_SGST_ID, Old_CGST_ID, Old_RoundOff,
+            string formattedJsonData = JsonStructure.PurchaseVoucherWithInventoryJson(Old_IGST_ID, Old_SGST_ID, Old_CGST_ID, Old_RoundOff,
                 PARTYLEDGERNAME, VendorLedgerName, Old_MRN, SVCURRENTCOMPANY, TaxInvoiceDate, Old_PurchaseAmount, Old_PartyLedgerAmount, itemList);
 
             JObject purchaseJsonObject = JObject.Parse(formattedJsonData);

@@ -607,7 +607,7 @@ namespace TallyZalroRen
             }
             // The builder returns JSON. It is turned into XML below because the body is posted as
             // XML.
-            var formattedJsonData = JsonStructure.PurchaseReturnVoucherWithInventoryXml(Old_IGST_ID, Old_SGST_ID, Old_CGST_ID, Old_RoundOff, PARTYLEDGERNAME, VendorLedgerName, DebitNoteNumber, SVCURRENTCOMPANY, ReturnDate, Old_PurchaseAmount, Old_PartyLedgerAmount, itemList);
+            var formattedJsonData = JsonStructure.PurchaseReturnVoucherWithInventoryJson(Old_IGST_ID, Old_SGST_ID, Old_CGST_ID, Old_RoundOff, PARTYLEDGERNAME, VendorLedgerName, DebitNoteNumber, SVCURRENTCOMPANY, ReturnDate, Old_PurchaseAmount, Old_PartyLedgerAmount, itemList);
             JObject purchaseJsonObject = JObject.Parse(formattedJsonData);
             // The JSON is wrapped under a single ENVELOPE root element before being sent.
             XDocument xmlDoc = JsonConvert.DeserializeXNode(purchaseJsonObject.ToString(), "ENVELOPE");

@@ -590,12 +590,12 @@ namespace TallyZalroRen
             }
 
 
-            string formattedJson = JsonStructure.SaleGenerateVoucherXml(saleBillID, invoiceNo, SaleDate, igst, cgst, sgst, netPaid, taxableAmount, customerID, salesLedgerName, customerLedgerName, taxInvoiceDate, SVCURRENTCOMPANY, itemList);
+            string formattedJson = JsonStructure.SaleGenerateVoucherJson(saleBillID, invoiceNo, SaleDate, igst, cgst, sgst, netPaid, taxableAmount, customerID, salesLedgerName, customerLedgerName, taxInvoiceDate, SVCURRENTCOMPANY, itemList);
 
 
             // Parse the JSON and convert to XML
             var jsonObject = Newtonsoft.Json.Linq.JObject.Parse(formattedJson);
-            // Tally expects the request as XML, so the JSON built by SaleGenerateVoucherXml is
+            // Tally expects the request as XML, so the JSON built by SaleGenerateVoucherJson is
             // turned into an XML document with ENVELOPE as its root element.
             var xmlDoc = Newtonsoft.Json.JsonConvert.DeserializeXNode(jsonObject.ToString(), "ENVELOPE");
             var xmlToSend = xmlDoc.ToString();

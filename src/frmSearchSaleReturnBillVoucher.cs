@@ -417,7 +417,7 @@ namespace TallyZalroRen
 
             // The sales ledger comes from the first Sale_Ledger row, not from the bill. The
             // customer ledger and amounts come from the selected grid row.
-            var formattedJson = JsonStructure.SaleReturnGenerateVoucherXml(SaleBillReturnID, CreditNoteNumber, ReturnDate,igst, cgst, sgst, netPaid, taxableAmount, customerID, salesLedgerName, customerLedgerName, taxInvoiceDate,SVCURRENTCOMPANY, itemList);
+            var formattedJson = JsonStructure.SaleReturnGenerateVoucherJson(SaleBillReturnID, CreditNoteNumber, ReturnDate,igst, cgst, sgst, netPaid, taxableAmount, customerID, salesLedgerName, customerLedgerName, taxInvoiceDate,SVCURRENTCOMPANY, itemList);
             JObject jsonObject = JObject.Parse(formattedJson);
             //Convert To XML
             XDocument xmlDoc = Newtonsoft.Json.JsonConvert.DeserializeXNode(jsonObject.ToString(), "ENVELOPE");

@@ -33,7 +33,7 @@ namespace TallyZalroRen.Tests
                 new PurchaseBillDetailData { ProductName = "Steel Rod", Quantity = 10, Rate = 100, TotalAmount = 1000 },
                 new PurchaseBillDetailData { ProductName = "No Rate", Quantity = 1, Rate = null, TotalAmount = 5 },
             };
-            string json = JsonStructure.PurchaseVoucherWithInventoryXml(180, 90, 90, -0.4, "Purchase GST 18%", "Sharma Suppliers",
+            string json = JsonStructure.PurchaseVoucherWithInventoryJson(180, 90, 90, -0.4, "Purchase GST 18%", "Sharma Suppliers",
                 "MRN-1", "ZalroRen Demo Company", "20261201", 1000, 1179.6, items);
             XElement voucher = Voucher(json);
 
@@ -55,7 +55,7 @@ namespace TallyZalroRen.Tests
         [Fact]
         public void PurchaseWithoutIgstWritesSgstAndCgstEvenAtZeroAndNoRoundOff()
         {
-            string json = JsonStructure.PurchaseVoucherWithInventoryXml(0, 0, 0, 0, "Purchase GST 12%", "Gupta Traders",
+            string json = JsonStructure.PurchaseVoucherWithInventoryJson(0, 0, 0, 0, "Purchase GST 12%", "Gupta Traders",
                 "MRN-2", "ZalroRen Demo Company", "20261101", 500, 500, new List<PurchaseBillDetailData>());
             XElement voucher = Voucher(json);
 
@@ -71,7 +71,7 @@ namespace TallyZalroRen.Tests
                 new PurchaseBillReturnDetailData { ProductName = "Steel Rod", Quantity = 2, Rate = 100, TotalAmount = 200 },
                 new PurchaseBillReturnDetailData { ProductName = "No Quantity", Quantity = null, Rate = 1, TotalAmount = 1 },
             };
-            string json = JsonStructure.PurchaseReturnVoucherWithInventoryXml(0, 0, 18, -0.4, "Purchase GST 18%", "Sharma Suppliers",
+            string json = JsonStructure.PurchaseReturnVoucherWithInventoryJson(0, 0, 18, -0.4, "Purchase GST 18%", "Sharma Suppliers",
                 "DN-1", "ZalroRen Demo Company", "20261201", 200, 217.6, items);
             XElement voucher = Voucher(json);
 
@@ -94,7 +94,7 @@ namespace TallyZalroRen.Tests
                 new SaleBillDetailData { ProductName = "Chair", Quantity = 2, Rate = 1500, TotalAmount = 3000 },
                 new SaleBillDetailData { ProductName = "Gift", Quantity = null, Rate = null, TotalAmount = null },
             };
-            string json = JsonStructure.SaleGenerateVoucherXml(7, "INV-7", new System.DateTime(2026, 12, 5), 0, 270, 270, 3540, 3000, 201,
+            string json = JsonStructure.SaleGenerateVoucherJson(7, "INV-7", new System.DateTime(2026, 12, 5), 0, 270, 270, 3540, 3000, 201,
                 "Sales GST 18%", "Mehta Retail", "", "ZalroRen Demo Company", items);
             XElement voucher = Voucher(json);
 
@@ -117,7 +117,7 @@ namespace TallyZalroRen.Tests
         public void CreditNoteReversesTheSaleAndWithIgstLeavesOutCgstAndSgst()
         {
             var items = new List<SaleBillReturnDetailData> { new SaleBillReturnDetailData { ProductName = "Chair", Quantity = 1, Rate = 1500, TotalAmount = 1500 } };
-            string json = JsonStructure.SaleReturnGenerateVoucherXml(3, "CN-3", new System.DateTime(2026, 12, 6), 270, 135, 135, 1770, 1500, 201,
+            string json = JsonStructure.SaleReturnGenerateVoucherJson(3, "CN-3", new System.DateTime(2026, 12, 6), 270, 135, 135, 1770, 1500, 201,
                 "Sales GST 18%", "Mehta Retail", "20261206", "ZalroRen Demo Company", items);
             XElement voucher = Voucher(json);
 
@@ -139,13 +139,13 @@ namespace TallyZalroRen.Tests
             var day = new System.DateTime(2026, 12, 5);
             string[] vouchers =
             {
-                JsonStructure.PurchaseVoucherWithInventoryXml(0, 9, 9, 0, name, name, name, name, "20261201", 100, 118,
+                JsonStructure.PurchaseVoucherWithInventoryJson(0, 9, 9, 0, name, name, name, name, "20261201", 100, 118,
                     new List<PurchaseBillDetailData> { new PurchaseBillDetailData { ProductName = name, Quantity = 1, Rate = 100, TotalAmount = 100 } }),
-                JsonStructure.PurchaseReturnVoucherWithInventoryXml(0, 9, 9, 0, name, name, name, name, "20261201", 100, 118,
+                JsonStructure.PurchaseReturnVoucherWithInventoryJson(0, 9, 9, 0, name, name, name, name, "20261201", 100, 118,
                     new List<PurchaseBillReturnDetailData> { new PurchaseBillReturnDetailData { ProductName = name, Quantity = 1, Rate = 100, TotalAmount = 100 } }),
-                JsonStructure.SaleGenerateVoucherXml(1, name, day, 0, 9, 9, 118, 100, 1, name, name, "", name,
+                JsonStructure.SaleGenerateVoucherJson(1, name, day, 0, 9, 9, 118, 100, 1, name, name, "", name,
                     new List<SaleBillDetailData> { new SaleBillDetailData { ProductName = name, Quantity = 1, Rate = 100, TotalAmount = 100 } }),
-                JsonStructure.SaleReturnGenerateVoucherXml(1, name, day, 0, 9, 9, 118, 100, 1, name, name, "", name,
+                JsonStructure.SaleReturnGenerateVoucherJson(1, name, day, 0, 9, 9, 118, 100, 1, name, name, "", name,
                     new List<SaleBillReturnDetailData> { new SaleBillReturnDetailData { ProductName = name, Quantity = 1, Rate = 100, TotalAmount = 100 } }),
             };
             foreach (XElement voucher in vouchers.Select(Voucher))
