@@ -32,7 +32,7 @@ namespace TallyZalroRen
         }
         private void SetFinancialYearDatesAndSearch()
         {
-            var (dateFrom, dateTo) = SetFanicialDate.GetCurrentFinancialYearDates();
+            var (dateFrom, dateTo) = SetFinancialDate.GetCurrentFinancialYearDates();
             sfDateTimeFrom.Value = dateFrom;
             sfDateTimeTo.Value = dateTo;
         }
@@ -136,7 +136,7 @@ namespace TallyZalroRen
             int extraLargeWidth = (totalWidth * 120) / 1000; // 12%
             // Zero width hides VendorID and VoucherBill on screen. The values stay in the bound
             // records, so the vendor button can still read VendorID.
-            int cgstsgstigstWidth = (totalWidth * 0) / 1000;   // 0%
+            int hiddenWidth = 0;
 
 
             sfLedgerdataGrid.Columns[0].Width = titleWidth;  //Selected
@@ -154,8 +154,8 @@ namespace TallyZalroRen
             sfLedgerdataGrid.Columns[11].Width = mediumWidth;      //Total_SGST
             sfLedgerdataGrid.Columns[12].Width = mediumWidth;      //Total_IGST
             sfLedgerdataGrid.Columns[13].Width = mediumWidth;      //RoundOff
-            sfLedgerdataGrid.Columns[14].Width = cgstsgstigstWidth;      //VendorID
-            sfLedgerdataGrid.Columns[15].Width = cgstsgstigstWidth;  //VoucherBill
+            sfLedgerdataGrid.Columns[14].Width = hiddenWidth;      //VendorID
+            sfLedgerdataGrid.Columns[15].Width = hiddenWidth;  //VoucherBill
 
             sfLedgerdataGrid.AllowResizingColumns = true;
             this.sfLedgerdataGrid.Style.ProgressBarStyle.ForegroundColor = Color.CadetBlue;
@@ -318,13 +318,13 @@ namespace TallyZalroRen
 
             // The prefix is the first four characters only when the name has at least four. For
             // example, "Acme Traders" gives "Acme", while "ABC" gives an empty string.
-            string FourCharatcterOfVendorName = string.Empty;
+            string vendorNamePrefix = string.Empty;
             if (VendorName.Length > 3)
             {
-                FourCharatcterOfVendorName = VendorName.Substring(0, 4);
+                vendorNamePrefix = VendorName.Substring(0, 4);
             }
 
-            var frm = new frmUpdateVendorLedger(selectedVendors, FourCharatcterOfVendorName);
+            var frm = new frmUpdateVendorLedger(selectedVendors, vendorNamePrefix);
             frm.ShowDialog();
             btnSearch_Click(sender, e);
         }
@@ -398,15 +398,15 @@ namespace TallyZalroRen
 
                         // Retrieving values
                         string MRN = propAccess.GetValue(item, "MRN")?.ToString();
-                        string Tally_Date = propAccess.GetValue(item, "TaxInvoiceDate")?.ToString();
+                        string TaxInvoiceDate = propAccess.GetValue(item, "TaxInvoiceDate")?.ToString();
                         // When parsing fails, TryParse leaves the amount at 0. A blank or
                         // unreadable tax, round-off or amount is therefore posted as zero.
-                        double.TryParse(propAccess.GetValue(item, "Total_IGST")?.ToString(), out double Old_IGST_ID);
-                        double.TryParse(propAccess.GetValue(item, "Total_SGST")?.ToString(), out double Old_SGST_ID);
-                        double.TryParse(propAccess.GetValue(item, "Total_CGST")?.ToString(), out double Old_CGST_ID);
-                        double.TryParse(propAccess.GetValue(item, "RoundOff")?.ToString(), out double Old_RoundOff);
-                        double.TryParse(propAccess.GetValue(item, "PurchaseAmount")?.ToString(), out double Old_PurchaseAmount);
-                        double.TryParse(propAccess.GetValue(item, "PartyLedgerAmount")?.ToString(), out double Old_PartyLedgerAmount);
+                        double.TryParse(propAccess.GetValue(item, "Total_IGST")?.ToString(), out double IGSTAmount);
+                        double.TryParse(propAccess.GetValue(item, "Total_SGST")?.ToString(), out double SGSTAmount);
+                        double.TryParse(propAccess.GetValue(item, "Total_CGST")?.ToString(), out double CGSTAmount);
+                        double.TryParse(propAccess.GetValue(item, "RoundOff")?.ToString(), out double RoundOff);
+                        double.TryParse(propAccess.GetValue(item, "PurchaseAmount")?.ToString(), out double PurchaseAmount);
+                        double.TryParse(propAccess.GetValue(item, "PartyLedgerAmount")?.ToString(), out double PartyLedgerAmount);
                         string PurchaseLedgerName = propAccess.GetValue(item, "PurchaseLedgerName")?.ToString();
                         string VendorLedgerName = propAccess.GetValue(item, "VendorLedgerName")?.ToString();
 
@@ -414,7 +414,7 @@ namespace TallyZalroRen
                         // If the row is not a PurchaseBillsForTallyData, the item list falls back
                         // to empty. A voucher is then built with no inventory lines.
                         var bill = item as DataAPIModel.PurchaseBillsForTallyData;
-                        var OldItemList = bill?.purchaseBillDetailList ?? new List<DataAPIModel.PurchaseBillDetailData>();
+                        var itemList = bill?.purchaseBillDetailList ?? new List<DataAPIModel.PurchaseBillDetailData>();
 
                         // Check for missing ledger names
                         if (string.IsNullOrWhiteSpace(PurchaseLedgerName) || string.IsNullOrWhiteSpace(VendorLedgerName))
@@ -426,7 +426,7 @@ namespace TallyZalroRen
                         {
                             // CreateVoucher is async void and is not awaited. The refresh below
                             // starts before the voucher post and its follow-up update finish.
-                            CreateVoucher(MRN, Tally_Date, Old_IGST_ID, Old_SGST_ID, Old_CGST_ID, Old_RoundOff, VendorLedgerName, Old_PurchaseAmount, PurchaseLedgerName, Old_PartyLedgerAmount, OldItemList);
+                            CreateVoucher(MRN, TaxInvoiceDate, IGSTAmount, SGSTAmount, CGSTAmount, RoundOff, VendorLedgerName, PurchaseAmount, PurchaseLedgerName, PartyLedgerAmount, itemList);
                         }
                         else
                         {
@@ -447,10 +447,10 @@ namespace TallyZalroRen
         /// Company name, education flag and endpoint are read from the first Setting row. Posting
         /// goes ahead only when education mode is on.
         /// </summary>
-        private async void CreateVoucher(string Old_MRN, string Old_Tally_Date, double Old_IGST_ID, double Old_SGST_ID, double Old_CGST_ID, double Old_RoundOff, string VendorLedgerName, double Old_PurchaseAmount, string PARTYLEDGERNAME, double Old_PartyLedgerAmount, List<DataAPIModel.PurchaseBillDetailData> itemList)
+        private async void CreateVoucher(string MRN, string originalTaxInvoiceDate, double IGSTAmount, double SGSTAmount, double CGSTAmount, double RoundOff, string VendorLedgerName, double PurchaseAmount, string PurchaseLedgerName, double PartyLedgerAmount, List<DataAPIModel.PurchaseBillDetailData> itemList)
         {
 
-            if (Old_MRN == String.Empty)
+            if (MRN == String.Empty)
             {
                 MessageBox.Show("Please Select Any MRN...");
                 return;
@@ -488,7 +488,6 @@ namespace TallyZalroRen
 
 
 
-            string originalTaxInvoiceDate = Old_Tally_Date;
             DateTime parsedDate = DateTime.ParseExact(originalTaxInvoiceDate, "yyyyMMdd", null);
             string TaxInvoiceDate;
             // In education mode the day is moved to the first of the month. For example, 20261205
@@ -499,21 +498,21 @@ namespace TallyZalroRen
 
             // The builder returns JSON text. This is parsed and converted to XML with the root
             // element ENVELOPE, which is the request body posted to the accounting endpoint.
-            string formattedJsonData = JsonStructure.PurchaseVoucherWithInventoryJson(Old_IGST_ID, Old_SGST_ID, Old_CGST_ID, Old_RoundOff,
-                PARTYLEDGERNAME, VendorLedgerName, Old_MRN, SVCURRENTCOMPANY, TaxInvoiceDate, Old_PurchaseAmount, Old_PartyLedgerAmount, itemList);
+            string formattedJsonData = JsonStructure.PurchaseVoucherWithInventoryJson(IGSTAmount, SGSTAmount, CGSTAmount, RoundOff,
+                PurchaseLedgerName, VendorLedgerName, MRN, SVCURRENTCOMPANY, TaxInvoiceDate, PurchaseAmount, PartyLedgerAmount, itemList);
 
             JObject purchaseJsonObject = JObject.Parse(formattedJsonData);
             XDocument xmlDoc = JsonConvert.DeserializeXNode(purchaseJsonObject.ToString(), "ENVELOPE");
-            string PurchasexmlRequest = xmlDoc.ToString();
-            using (HttpClient Purchaseclient = new HttpClient())
+            string xmlRequest = xmlDoc.ToString();
+            using (HttpClient client = new HttpClient())
             {
-                StringContent Purchasecontent = new StringContent(PurchasexmlRequest, Encoding.UTF8, "application/xml");
+                StringContent content = new StringContent(xmlRequest, Encoding.UTF8, "application/xml");
                 try
                 {
-                    HttpResponseMessage PurchaseResponse = await Purchaseclient.PostAsync(TallyUrl, Purchasecontent);
+                    HttpResponseMessage response = await client.PostAsync(TallyUrl, content);
                     // The body is read whatever the HTTP status. Success is judged only from the XML
                     // counters below.
-                    string result = await PurchaseResponse.Content.ReadAsStringAsync();
+                    string result = await response.Content.ReadAsStringAsync();
 
                     XDocument xmlResponse = XDocument.Parse(result);
                     XElement responseRoot = xmlResponse.Root;
@@ -557,7 +556,7 @@ namespace TallyZalroRen
                     // EXCEPTIONS is not 1. LASTVCHID is the value stored against the MRN.
                     if (created == 1 && exceptions != 1)
                     {
-                        await UpdateVoucherBillTallyLedger(lastVchId, Old_MRN, GlobalConnection.gLoggedTenantID);
+                        await UpdateVoucherBillTallyLedger(lastVchId, MRN, GlobalConnection.gLoggedTenantID);
                     }
                     else
                     {

@@ -39,7 +39,7 @@ namespace TallyZalroRen
         {
             // The pickers start at the current financial year, which replaces the dates set in the
             // designer.
-            var (fromDate, tillDate) = SetFanicialDate.GetCurrentFinancialYearDates();
+            var (fromDate, tillDate) = SetFinancialDate.GetCurrentFinancialYearDates();
             sfDateTimeFrom.Value = fromDate;
             sfDateTimeTo.Value = tillDate;
 
@@ -214,30 +214,29 @@ namespace TallyZalroRen
             // Each share is a whole-number percentage of the form width, and integer division
             // drops the remainder. For example, a width of 1280 gives 4% = 51, 8% = 102, 10% = 128
             // and 12% = 153 pixels.
-            int totalWidth = (int)this.Width;
+            int totalWidth = this.Width;
 
             // Define the percentages for each column
-            int percentageColumn8 = totalWidth * 4 / 100;   // 4%
-            int percentageColumn6 = totalWidth * 8 / 100;  // 8%
-            int percentage = totalWidth * 10 / 100;  // 10%
-            int percentageremaning = totalWidth * 12 / 100; //12%
-            int percentage0 = 0 / 100;  //0%
+            int titleWidth = totalWidth * 4 / 100;   // 4%
+            int mediumWidth = totalWidth * 8 / 100;  // 8%
+            int largeWidth = totalWidth * 10 / 100;  // 10%
+            int extraLargeWidth = totalWidth * 12 / 100; //12%
 
             // These indexes follow the order of the Add calls above. Reordering, inserting or
             // removing a column changes which width each column gets.
-            this.sfPurchaseReturnLedgerdataGrid.Columns[0].Width = percentageColumn8;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[1].Width = percentage;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[2].Width = percentageremaning;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[3].Width = percentageremaning;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[4].Width = percentageremaning;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[5].Width = percentageremaning;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[6].Width = percentageremaning;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[7].Width = percentageremaning;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[8].Width = percentageremaning;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[9].Width = percentageColumn6;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[10].Width = percentageColumn6;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[11].Width = percentageColumn6;
-            this.sfPurchaseReturnLedgerdataGrid.Columns[12].Width = percentageColumn6;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[0].Width = titleWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[1].Width = largeWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[2].Width = extraLargeWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[3].Width = extraLargeWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[4].Width = extraLargeWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[5].Width = extraLargeWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[6].Width = extraLargeWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[7].Width = extraLargeWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[8].Width = extraLargeWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[9].Width = mediumWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[10].Width = mediumWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[11].Width = mediumWidth;
+            this.sfPurchaseReturnLedgerdataGrid.Columns[12].Width = mediumWidth;
 
 
             this.sfPurchaseReturnLedgerdataGrid.AllowResizingColumns = true;
@@ -474,15 +473,15 @@ namespace TallyZalroRen
                         }
                     }
                 }
-                string VendorLedgerName = string.Empty;
+                string vendorNamePrefix = string.Empty;
                 // The first four characters of the vendor name are passed on, for example "Sharma
                 // Traders" gives "Shar". Names of three characters or fewer pass an empty string.
                 if (vendorName.Length > 3)
                 {
-                    VendorLedgerName = vendorName.Substring(0, 4);
+                    vendorNamePrefix = vendorName.Substring(0, 4);
                 }
-                var frmUpdatePurchase = new frmUpdateVendorLedger(VendorList, VendorLedgerName);
-                frmUpdatePurchase.ShowDialog();
+                var frmUpdateVendor = new frmUpdateVendorLedger(VendorList, vendorNamePrefix);
+                frmUpdateVendor.ShowDialog();
                 // ShowDialog blocks, so the grid is reloaded only after the vendor ledger form
                 // closes.
                 btnSearch_Click(sender, e);
@@ -513,12 +512,12 @@ namespace TallyZalroRen
                             string purchaseDate = propertyProvider.GetValue(item, "ReturnDate")?.ToString();
                             // A value that is missing or not a number leaves the amount at 0, and
                             // that 0 is sent in the voucher.
-                            double.TryParse(propertyProvider.GetValue(item, "Total_IGST")?.ToString(), out var Old_IGST_ID);
-                            double.TryParse(propertyProvider.GetValue(item, "Total_SGST")?.ToString(), out var Old_SGST_ID);
-                            double.TryParse(propertyProvider.GetValue(item, "Total_CGST")?.ToString(), out var Old_CGST_ID);
-                            double.TryParse(propertyProvider.GetValue(item, "RoundOff")?.ToString(), out var Old_RoundOff);
-                            double.TryParse(propertyProvider.GetValue(item, "PurchaseAmount")?.ToString(), out var Old_PurchaseAmount);
-                            double.TryParse(propertyProvider.GetValue(item, "PartyLedgerAmount")?.ToString(), out var Old_PartyLedgerAmount);
+                            double.TryParse(propertyProvider.GetValue(item, "Total_IGST")?.ToString(), out var IGSTAmount);
+                            double.TryParse(propertyProvider.GetValue(item, "Total_SGST")?.ToString(), out var SGSTAmount);
+                            double.TryParse(propertyProvider.GetValue(item, "Total_CGST")?.ToString(), out var CGSTAmount);
+                            double.TryParse(propertyProvider.GetValue(item, "RoundOff")?.ToString(), out var RoundOff);
+                            double.TryParse(propertyProvider.GetValue(item, "PurchaseAmount")?.ToString(), out var PurchaseAmount);
+                            double.TryParse(propertyProvider.GetValue(item, "PartyLedgerAmount")?.ToString(), out var PartyLedgerAmount);
                             string PurchaseLedgerName = propertyProvider.GetValue(item, "PurchaseLedgerName")?.ToString();
                             string VendorLedgerName = propertyProvider.GetValue(item, "VendorLedgerName")?.ToString();
                             PurchaseBillsReturnForTallyData selectedData = item as PurchaseBillsReturnForTallyData;
@@ -532,7 +531,7 @@ namespace TallyZalroRen
                                 isvalid = false;
                             }
                             if (isvalid)
-                                CreateVoucher(debitNoteNumber, purchaseDate, Old_IGST_ID, Old_SGST_ID, Old_CGST_ID, Old_RoundOff, VendorLedgerName, Old_PurchaseAmount, PurchaseLedgerName, Old_PartyLedgerAmount, itemList);
+                                CreateVoucher(debitNoteNumber, purchaseDate, IGSTAmount, SGSTAmount, CGSTAmount, RoundOff, VendorLedgerName, PurchaseAmount, PurchaseLedgerName, PartyLedgerAmount, itemList);
                             else
                                 MessageBox.Show("Skipped MRN: " + debitNoteNumber + " due to missing ledger names.");
                         }
@@ -553,7 +552,7 @@ namespace TallyZalroRen
         /// Posts one purchase-return voucher built from the selected row and its item list. If one
         /// voucher is created, its number is recorded with the service.
         /// </summary>
-        private async void CreateVoucher(string DebitNoteNumber, string ReturnDate, double Old_IGST_ID, double Old_SGST_ID, double Old_CGST_ID, double Old_RoundOff, string VendorLedgerName, double Old_PurchaseAmount, string PARTYLEDGERNAME, double Old_PartyLedgerAmount, List<PurchaseBillReturnDetailData> itemList)
+        private async void CreateVoucher(string DebitNoteNumber, string ReturnDate, double IGSTAmount, double SGSTAmount, double CGSTAmount, double RoundOff, string VendorLedgerName, double PurchaseAmount, string PurchaseLedgerName, double PartyLedgerAmount, List<PurchaseBillReturnDetailData> itemList)
         {
             // An empty debit note number stops the method before Setting is read or anything is
             // posted.
@@ -607,19 +606,19 @@ namespace TallyZalroRen
             }
             // The builder returns JSON. It is turned into XML below because the body is posted as
             // XML.
-            var formattedJsonData = JsonStructure.PurchaseReturnVoucherWithInventoryJson(Old_IGST_ID, Old_SGST_ID, Old_CGST_ID, Old_RoundOff, PARTYLEDGERNAME, VendorLedgerName, DebitNoteNumber, SVCURRENTCOMPANY, ReturnDate, Old_PurchaseAmount, Old_PartyLedgerAmount, itemList);
+            var formattedJsonData = JsonStructure.PurchaseReturnVoucherWithInventoryJson(IGSTAmount, SGSTAmount, CGSTAmount, RoundOff, PurchaseLedgerName, VendorLedgerName, DebitNoteNumber, SVCURRENTCOMPANY, ReturnDate, PurchaseAmount, PartyLedgerAmount, itemList);
             JObject purchaseJsonObject = JObject.Parse(formattedJsonData);
             // The JSON is wrapped under a single ENVELOPE root element before being sent.
             XDocument xmlDoc = JsonConvert.DeserializeXNode(purchaseJsonObject.ToString(), "ENVELOPE");
-            string PurchasexmlRequest = xmlDoc.ToString();
-            using (HttpClient Purchaseclient = new HttpClient())
+            string xmlRequest = xmlDoc.ToString();
+            using (HttpClient client = new HttpClient())
             {
                 // The request goes to the TallyUrl read from Setting, not to the data service URL.
-                var Purchasecontent = new StringContent(PurchasexmlRequest, Encoding.UTF8, "application/xml");
+                var content = new StringContent(xmlRequest, Encoding.UTF8, "application/xml");
                 try
                 {
-                    HttpResponseMessage PurchaseResponse = await Purchaseclient.PostAsync(TallyUrl, Purchasecontent);
-                    string result = await PurchaseResponse.Content.ReadAsStringAsync();
+                    HttpResponseMessage response = await client.PostAsync(TallyUrl, content);
+                    string result = await response.Content.ReadAsStringAsync();
                     XDocument xmlResponse = XDocument.Parse(result);
                     // Extract values
                     XElement responseRoot = xmlResponse.Root;
