@@ -40,12 +40,11 @@ namespace TallyZalroRen
             // Replaces the fixed designer dates with the current financial year. It does not start
             // a search; the user still has to click Search.
             SetFinancialYearDatesAndSearch();
-            int tenentid = GlobalConnection.gLoggedTenantID;
         }
 
         private void SetFinancialYearDatesAndSearch()
         {
-            var (fyStart, fyEnd) = SetFanicialDate.GetCurrentFinancialYearDates();
+            var (fyStart, fyEnd) = SetFinancialDate.GetCurrentFinancialYearDates();
 
             sfDateTimeFrom.Value = fyStart;
             sfDateTimeTo.Value = fyEnd;
@@ -127,7 +126,7 @@ namespace TallyZalroRen
 
         #endregion        
 
-        #region Synfusion DataGrid setting
+        #region Syncfusion DataGrid setting
         public void SettingOfLedgerDataGridDataColumns()
         {
             sfSaleLedgerdataGrid.AutoGenerateColumns = false;
@@ -243,7 +242,7 @@ namespace TallyZalroRen
             sfSaleLedgerdataGrid.QueryImageCellStyle += SfDataGridVendor_QueryImageCellStyle;
             sfSaleLedgerdataGrid.QueryCellStyle += SfDataGridVendor_QueryCellStyle;
 
-            sfSaleLedgerdataGrid.SelectionController = new CustomSelectionController(sfSaleLedgerdataGrid); ;
+            sfSaleLedgerdataGrid.SelectionController = new CustomSelectionController(sfSaleLedgerdataGrid);
 
 
         }
@@ -450,13 +449,12 @@ namespace TallyZalroRen
                 var SaleDate = provider.GetValue(selectedItem, "SaleDate")?.ToString();  //--pehla format "dd/MM/yyyy"
 
                 string format = "dd/MM/yyyy";
-                CultureInfo provider1 = CultureInfo.InvariantCulture;
                 DateTime dateTime;
 
                 // The grid gives SaleDate as text in dd/MM/yyyy. If the parse fails, dateTime
                 // stays at DateTime.MinValue and is still passed to CreateVoucher, because the
                 // result only goes to the console.
-                bool isValid = DateTime.TryParseExact(SaleDate, format, provider1, DateTimeStyles.None, out dateTime);
+                bool isValid = DateTime.TryParseExact(SaleDate, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime);
 
                 if (isValid)
                     Console.WriteLine("Parsed date: " + dateTime.ToString("dd/MM/yyyy"));

@@ -31,8 +31,6 @@ namespace TallyZalroRen
         {
             SettingOfLedgerDataGridDataColumns();
             SetFinancialYearDatesAndSearch();
-
-            int tenantID = GlobalConnection.gLoggedTenantID;
         }
         private void btnSearch_Click(object sender, EventArgs e)
         {
@@ -41,7 +39,7 @@ namespace TallyZalroRen
         private void SetFinancialYearDatesAndSearch()
         {
             // The date pickers open on the current financial year, replacing the designer values.
-            var (startDate, endDate) = SetFanicialDate.GetCurrentFinancialYearDates();
+            var (startDate, endDate) = SetFinancialDate.GetCurrentFinancialYearDates();
             sfDateTimeFrom.Value = startDate;
             sfDateTimeTo.Value = endDate;
         }
@@ -117,10 +115,10 @@ namespace TallyZalroRen
 
 
             // Column widths are percentages of the form width at load time. On a 1000-pixel form,
-            // half is 40, small is 60, medium is 80, large is 100 and extraLarge is 120. The
+            // extraSmall is 40, small is 60, medium is 80, large is 100 and extraLarge is 120. The
             // widths do not follow later resizes.
             int gridWidth = this.Width;
-            int half = gridWidth * 4 / 100;
+            int extraSmall = gridWidth * 4 / 100;
             int small = gridWidth * 6 / 100;
             int medium = gridWidth * 8 / 100;
             int large = gridWidth * 10 / 100;
@@ -133,7 +131,7 @@ namespace TallyZalroRen
                 MappingName = "Selected",
                 HeaderText = string.Empty,
                 AllowCheckBoxOnHeader = true,
-                Width = half,
+                Width = extraSmall,
                 CheckBoxSize = new Size((int)Syncfusion.Windows.Forms.DpiAware.LogicalToDeviceUnits(14f), (int)Syncfusion.Windows.Forms.DpiAware.LogicalToDeviceUnits(14f)),
             });
 
@@ -194,19 +192,19 @@ namespace TallyZalroRen
         private void btnUpdateCustomerLedgerShow_Click(object sender, EventArgs e)
         {
             Dictionary<int, string> selectedList = new Dictionary<int, string>();
-            var SelectedRow = sfSaleLedgerdataGrid.SelectedItems;
+            var selectedItems = sfSaleLedgerdataGrid.SelectedItems;
             // With no row selected, the dialog still opens, with an empty list and an empty search
             // text.
-            if (SelectedRow.Count > 1)
+            if (selectedItems.Count > 1)
             {
                 MessageBox.Show("Please select only one rows ..");
             }
             else
             {
                 string CustomerName = string.Empty;
-                if (SelectedRow != null && SelectedRow.Count > 0)
+                if (selectedItems != null && selectedItems.Count > 0)
                 {
-                    foreach (var selectedItem in SelectedRow)
+                    foreach (var selectedItem in selectedItems)
                     {
                         if (selectedItem != null)
                         {
@@ -307,11 +305,10 @@ namespace TallyZalroRen
                 var SaleBillReturnID = Convert.ToInt32(provider.GetValue(selectedItem, "SaleBillReturnID"));
                 var CreditNoteNumber = provider.GetValue(selectedItem, "CreditNoteNumber")?.ToString();
                 var ReturnDateString = provider.GetValue(selectedItem, "ReturnDate")?.ToString();
-                string formatedirectresponse = "dd/MM/yyyy";
-                CultureInfo provider1 = CultureInfo.InvariantCulture;
+                string format = "dd/MM/yyyy";
                 // The return date must arrive as dd/MM/yyyy in the invariant culture. If it does
                 // not, ReturnDate stays DateTime.MinValue and is still passed on to CreateVoucher.
-                if (DateTime.TryParseExact(ReturnDateString, formatedirectresponse, provider1,
+                if (DateTime.TryParseExact(ReturnDateString, format, CultureInfo.InvariantCulture,
                DateTimeStyles.None, out var ReturnDate))
                 {
                     Console.WriteLine($"Parsed date: {ReturnDate:dd/MM/yyyy}");
@@ -381,7 +378,7 @@ namespace TallyZalroRen
                     {
                         SVCURRENTCOMPANY = reader["TallyCompanyName"]?.ToString();
                         isEduMode = Convert.ToBoolean(reader["IsEducationMode"]);
-                        tallyUrl = reader["TallyUrl"]?.ToString(); // 🔹 Read TallyUrl
+                        tallyUrl = reader["TallyUrl"]?.ToString();
                     }
                 }
             }
