@@ -126,7 +126,7 @@ namespace TallyZalroRen
             {
                 // The task is not awaited. All errors are shown inside the method itself, and the
                 // button is enabled again on every exit path.
-                Task<bool> result = CreateOrUpdateTallyLedger();
+                _ = CreateOrUpdateTallyLedger();
             }
         }
 
@@ -142,7 +142,7 @@ namespace TallyZalroRen
             }
             else
             {
-                Task<bool> result = CreateOrUpdateTallyLedger();
+                _ = CreateOrUpdateTallyLedger();
             }
         }
         public async Task<bool> CreateOrUpdateTallyLedger(bool PostAPI = true)
@@ -250,10 +250,10 @@ namespace TallyZalroRen
                                 string strURL = TallyHelperMethods.DataURL + "/Api/InsertOrUpdateLedger";
                                 // Ledgers are posted one at a time and each is awaited before the
                                 // next. A failed post is shown and stops the upload.
-                                var response1 = await PostTallyLedgerToAPIAsync(strURL, ledgerData);
-                                if (!response1.Success)
+                                var ledgerResponse = await PostTallyLedgerToAPIAsync(strURL, ledgerData);
+                                if (!ledgerResponse.Success)
                                 {
-                                    System.Windows.Forms.MessageBox.Show(response1.Message);
+                                    System.Windows.Forms.MessageBox.Show(ledgerResponse.Message);
                                     btnUpdateTallyLedgers.Enabled = true;
                                     return false;
                                 }

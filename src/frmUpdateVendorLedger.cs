@@ -53,7 +53,7 @@ namespace TallyZalroRen
                 {
                     UpdateVendorForTallyRequest request = new UpdateVendorForTallyRequest()
                     {
-                        VendorID = Convert.ToInt32(Vendor.Key),
+                        VendorID = Vendor.Key,
                         TallyLedgerID = TallyLedgerID,
                         TenantID = GlobalConnection.gLoggedTenantID
                     };
