@@ -2,7 +2,7 @@ using System;
 
 namespace TallyZalroRen
 {
-    internal class SetFanicialDate
+    internal class SetFinancialDate
     {
         /// <summary>
         /// First and last day (1 April to 31 March) of the financial year that holds today, or the given day.

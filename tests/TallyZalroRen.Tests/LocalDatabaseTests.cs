@@ -41,7 +41,7 @@ namespace TallyZalroRen.Tests
         [InlineData("2026-04-01", "2026-04-01", "2027-03-31")]
         public void FinancialYearTurnsOnTheFirstOfApril(string day, string start, string end)
         {
-            var (from, till) = SetFanicialDate.GetFinancialYearDates(DateTime.Parse(day));
+            var (from, till) = SetFinancialDate.GetFinancialYearDates(DateTime.Parse(day));
 
             Assert.Equal(DateTime.Parse(start), from);
             Assert.Equal(DateTime.Parse(end), till);

@@ -18,7 +18,7 @@ namespace TallyZalroRen.Tests
         /// <summary>The bill list the service gives now, as JSON, for the bill that has that value.</summary>
         static JToken ServiceBill(string call, string list, string key, object value)
         {
-            var (from, till) = SetFanicialDate.GetCurrentFinancialYearDates();
+            var (from, till) = SetFinancialDate.GetCurrentFinancialYearDates();
             var body = new { DateFrom = from.ToShortDateString(), DateTill = till.ToShortDateString(), TenantID = 1 };
             using (HttpClient client = new HttpClient())
             {
