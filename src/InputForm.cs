@@ -81,10 +81,10 @@ namespace TallyZalroRen
                  
                 // The label is sized to the measured prompt text, and everything below it is
                 // shifted down by that height.
-                SizeF mesuredSize;
+                SizeF measuredSize;
                 using (Graphics graphics = this.CreateGraphics())
-                    mesuredSize = graphics.MeasureString(prompt, _lblPrompt.Font);
-                _lblPrompt.Size = mesuredSize.ToSize();
+                    measuredSize = graphics.MeasureString(prompt, _lblPrompt.Font);
+                _lblPrompt.Size = measuredSize.ToSize();
                 int w = _lblPrompt.Size.Width;
                 int h = _lblPrompt.Size.Height;
                 _txtInput.Location = new Point(8, 30 + h);

@@ -159,21 +159,21 @@ namespace TallyZalroRen
 
             sfLedgerdataGrid.AllowResizingColumns = true;
             this.sfLedgerdataGrid.Style.ProgressBarStyle.ForegroundColor = Color.CadetBlue;
-            sfLedgerdataGrid.QueryImageCellStyle += new Syncfusion.WinForms.DataGrid.Events.QueryImageCellStyleEventHandler(SfDataGridVendor_QueryImageCellStyle);
-            sfLedgerdataGrid.QueryCellStyle += new Syncfusion.WinForms.DataGrid.Events.QueryCellStyleEventHandler(SfDataGridVendor_QueryCellStyle);
+            sfLedgerdataGrid.QueryImageCellStyle += sfLedgerdataGrid_QueryImageCellStyle;
+            sfLedgerdataGrid.QueryCellStyle += sfLedgerdataGrid_QueryCellStyle;
             // Row selection is handled by TallyDataExchange.CustomSelectionController instead of
             // the grid's default controller.
             sfLedgerdataGrid.SelectionController = new TallyDataExchange.CustomSelectionController(sfLedgerdataGrid);
         }
 
-        void SfDataGridVendor_QueryCellStyle(object sender, Syncfusion.WinForms.DataGrid.Events.QueryCellStyleEventArgs e)
+        void sfLedgerdataGrid_QueryCellStyle(object sender, Syncfusion.WinForms.DataGrid.Events.QueryCellStyleEventArgs e)
         {
             if (e.Column.MappingName == "Status")
             {
                 e.Style.TextColor = e.DisplayText == "Active" ? Color.Green : Color.Red;
             }
         }
-        void SfDataGridVendor_QueryImageCellStyle(object sender, Syncfusion.WinForms.DataGrid.Events.QueryImageCellStyleEventArgs e)
+        void sfLedgerdataGrid_QueryImageCellStyle(object sender, Syncfusion.WinForms.DataGrid.Events.QueryImageCellStyleEventArgs e)
         {
             // The direct cast assumes the grid is bound to PurchaseBillsForTallyData records. Any
             // other record type throws here.

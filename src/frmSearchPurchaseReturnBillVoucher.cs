@@ -241,15 +241,15 @@ namespace TallyZalroRen
 
             this.sfPurchaseReturnLedgerdataGrid.AllowResizingColumns = true;
             this.sfPurchaseReturnLedgerdataGrid.Style.ProgressBarStyle.ForegroundColor = Color.CadetBlue;
-            this.sfPurchaseReturnLedgerdataGrid.QueryImageCellStyle += SfDataGridVendor_QueryImageCellStyle;
-            this.sfPurchaseReturnLedgerdataGrid.QueryCellStyle += SfDataGridVendor_QueryCellStyle;
+            this.sfPurchaseReturnLedgerdataGrid.QueryImageCellStyle += sfPurchaseReturnLedgerdataGrid_QueryImageCellStyle;
+            this.sfPurchaseReturnLedgerdataGrid.QueryCellStyle += sfPurchaseReturnLedgerdataGrid_QueryCellStyle;
 
             // Assign CustomSelectionController
             this.sfPurchaseReturnLedgerdataGrid.SelectionController = new CustomSelectionController(this.sfPurchaseReturnLedgerdataGrid);
 
         }
 
-        private void SfDataGridVendor_QueryCellStyle(object sender, QueryCellStyleEventArgs e)
+        private void sfPurchaseReturnLedgerdataGrid_QueryCellStyle(object sender, QueryCellStyleEventArgs e)
         {
             if (e.Column.MappingName == "Status")
             {
@@ -260,7 +260,7 @@ namespace TallyZalroRen
         /// Sets each cell's display text from the bound record. The Selected column is left to the
         /// check box.
         /// </summary>
-        private void SfDataGridVendor_QueryImageCellStyle(object sender, QueryImageCellStyleEventArgs e)
+        private void sfPurchaseReturnLedgerdataGrid_QueryImageCellStyle(object sender, QueryImageCellStyleEventArgs e)
         {
             // The record is expected to be PurchaseBillsReturnForTallyData. The cases below read
             // from it directly.

@@ -239,15 +239,15 @@ namespace TallyZalroRen
             sfSaleLedgerdataGrid.AllowResizingColumns = true;
 
             sfSaleLedgerdataGrid.Style.ProgressBarStyle.ForegroundColor = System.Drawing.Color.CadetBlue;
-            sfSaleLedgerdataGrid.QueryImageCellStyle += SfDataGridVendor_QueryImageCellStyle;
-            sfSaleLedgerdataGrid.QueryCellStyle += SfDataGridVendor_QueryCellStyle;
+            sfSaleLedgerdataGrid.QueryImageCellStyle += sfSaleLedgerdataGrid_QueryImageCellStyle;
+            sfSaleLedgerdataGrid.QueryCellStyle += sfSaleLedgerdataGrid_QueryCellStyle;
 
             sfSaleLedgerdataGrid.SelectionController = new CustomSelectionController(sfSaleLedgerdataGrid);
 
 
         }
 
-        private void SfDataGridVendor_QueryCellStyle(object sender, QueryCellStyleEventArgs e)
+        private void sfSaleLedgerdataGrid_QueryCellStyle(object sender, QueryCellStyleEventArgs e)
         {
 
             // No column is mapped to Status, so this styling never applies to the current columns.
@@ -257,7 +257,7 @@ namespace TallyZalroRen
             }
         }
 
-        private void SfDataGridVendor_QueryImageCellStyle(object sender, QueryImageCellStyleEventArgs e)
+        private void sfSaleLedgerdataGrid_QueryImageCellStyle(object sender, QueryImageCellStyleEventArgs e)
         {
             // The cast throws if a record is not a SaleBillsForTallyData.
             SaleBillsForTallyData rowData = (SaleBillsForTallyData)e.Record;

@@ -152,18 +152,18 @@ namespace TallyZalroRen
 
             sfSaleLedgerdataGrid.AllowResizingColumns = true;
             sfSaleLedgerdataGrid.Style.ProgressBarStyle.ForegroundColor = Color.CadetBlue;
-            sfSaleLedgerdataGrid.QueryImageCellStyle += SfDataGridVendor_QueryImageCellStyle;
-            sfSaleLedgerdataGrid.QueryCellStyle += SfDataGridVendor_QueryCellStyle;
+            sfSaleLedgerdataGrid.QueryImageCellStyle += sfSaleLedgerdataGrid_QueryImageCellStyle;
+            sfSaleLedgerdataGrid.QueryCellStyle += sfSaleLedgerdataGrid_QueryCellStyle;
             // The custom controller replaces the grid's default selection handling, so it must be
             // set after the columns exist.
             sfSaleLedgerdataGrid.SelectionController = new CustomSelectionController(sfSaleLedgerdataGrid);
         }
-        private void SfDataGridVendor_QueryCellStyle(object sender, QueryCellStyleEventArgs e)
+        private void sfSaleLedgerdataGrid_QueryCellStyle(object sender, QueryCellStyleEventArgs e)
         {
             if (e.Column.MappingName == "Status")
                 e.Style.TextColor = e.DisplayText == "Active" ? Color.Green : Color.Red;
         }
-        private void SfDataGridVendor_QueryImageCellStyle(object sender, Syncfusion.WinForms.DataGrid.Events.QueryImageCellStyleEventArgs e)
+        private void sfSaleLedgerdataGrid_QueryImageCellStyle(object sender, Syncfusion.WinForms.DataGrid.Events.QueryImageCellStyleEventArgs e)
         {
             var data = (DataAPIModel.SaleBillsReturnForTallyData)e.Record;
             if (e.Column.MappingName == "Selected") { return; }
