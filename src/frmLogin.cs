@@ -27,7 +27,6 @@ namespace TallyZalroRen
             // Only the user name is stored at registration, so it serves as code and name.
             TallyHelperMethods.gLoggedUserCode = userName;
             TallyHelperMethods.gLoggedUserName = userName;
-            GlobalConnection.gLoggedTenantID = tenantId;
 
             btnLogin.Enabled = false;
             await GlobalConnection.GetCompanySettingForTally();
